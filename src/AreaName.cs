@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AreaName : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+        // LastAreaCount counts from zero, so 0 shows AREA1. Index 6 overrides this with AREAEX.
+        string str = "AREA" + (GlobalManager.LastAreaCount + 1);
+		if(GlobalManager.LastAreaIndex == 6){
+			str = "AREAEX";	
+		}
+		GetComponent<Text>().text = str;
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Backs out of the continue prompt to the game over modal.
+/// </summary>
+public class ContinueBack : MonoBehaviour {
+
+
+    public void OnClick()
+    {
+        SoundManager.Instance.PlaySE(11);
+        MyCanvas.SetActive("ContinueModal",false);
+
+        MyCanvas.SetActive("GameOverModal",true);
+    }
+}

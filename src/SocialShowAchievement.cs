@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SocialShowAchievement : MonoBehaviour {
+
+	public GameObject socialModal;
+	
+	/// <summary>
+	/// The modal closes even when the achievements UI is not shown because the user is not signed
+	/// in.
+	/// </summary>
+	public void OnClick(){
+		SocialUtility.Instance.ShowAchievemants();
+		socialModal.SetActive(false);
+	}
+}
