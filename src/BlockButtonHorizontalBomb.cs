@@ -14,8 +14,8 @@ public class BlockButtonHorizontalBomb : MonoBehaviour {
 		void Start () {
 				// Canvas Object．
 				canvas = GameObject.Find("Canvas");
-				// The dimming in Start depends on the key "Stage1-1".
-				if(!PlayerPrefs.HasKey("Stage1-1")) {
+				// The dimming in Start depends on the key "Stage1-2".
+				if(!PlayerPrefs.HasKey("Stage1-2")) {
 						gameObject.GetComponent<Image>().color = new Color (1f, 1f, 1f, 0.6f);
 				}
 				imageId = 5;
@@ -24,8 +24,7 @@ public class BlockButtonHorizontalBomb : MonoBehaviour {
 		}
 
 		public void OnClick() {
-				// Whether the click opens the detail depends on the key "Stage1-2", so the dimmed
-				// look and the click response follow separate keys.
+				// Whether the click opens the detail depends on the same key "Stage1-2".
 				if(!PlayerPrefs.HasKey("Stage1-2")) {
 						SoundManager.Instance.PlaySE(11);
 				} else {

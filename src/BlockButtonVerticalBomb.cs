@@ -14,8 +14,8 @@ public class BlockButtonVerticalBomb : MonoBehaviour {
 		void Start () {
 				// Canvas Object．
 				canvas = GameObject.Find("Canvas");
-				// The dimming depends on the key "Stage1-1".
-				if(!PlayerPrefs.HasKey("Stage1-1")) {
+				// The dimming depends on the key "Stage1-2".
+				if(!PlayerPrefs.HasKey("Stage1-2")) {
 						gameObject.GetComponent<Image>().color = new Color (1f, 1f, 1f, 0.6f);
 				}
 				imageId = 4;
@@ -24,8 +24,7 @@ public class BlockButtonVerticalBomb : MonoBehaviour {
 		}
 
 		public void OnClick() {
-				// The click response depends on "Stage1-2", so the dimmed look and the click
-				// response follow different keys.
+				// The click response depends on the same key "Stage1-2".
 				if(!PlayerPrefs.HasKey("Stage1-2")) {
 						SoundManager.Instance.PlaySE(11);
 				} else {

@@ -59,7 +59,7 @@ public class InitialLine : MonoBehaviour {
 	}
 	
 	//線の座標を決定
-	void SetLine (int posY) {	
+	void SetLine (float posY) {	
 		// Once the line is deleted it is never repositioned.
 		if(judge == true){
 			return;

@@ -133,7 +133,7 @@ public class Timer : MonoBehaviour {
 	}
 
     // タイマーのマイナス
-    private void DeductTimerTime(float deductVal)
+    private void DeductTimerTime(int deductVal)
     {
         // Only whole seconds count; a negative value adds time, capped at 100 by the check below.
         num -= (int)deductVal;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Indices into SoundManager's music clips.
+/// </summary>
+public enum BGM {
+	START = 0
+};
