@@ -97,24 +97,23 @@ namespace Example {
 			}
 			case "enter": EngineHost.Send(Find(w[1]), "OnPointerEnter", Pointer(Vector2.zero)); break;
 			case "exit": EngineHost.Send(Find(w[1]), "OnPointerExit", Pointer(Vector2.zero)); break;
-			case "hit":{
-				GameObject a = Find(w[1]), b = Find(w[2], a);
-				EngineHost.Send(a, "OnCollisionEnter2D", new Collision2D(b));
-				EngineHost.Send(b, "OnCollisionEnter2D", new Collision2D(a));
-				break;
-			}
+			case "hit":
 			case "touch":
 			case "leave":{
 				GameObject a = Find(w[1]), b = Find(w[2], a);
-				string m = w[0] == "touch" ? "OnTriggerEnter2D" : "OnTriggerExit2D";
-				EngineHost.Send(a, m, b.GetComponent<Collider2D>());
-				EngineHost.Send(b, m, a.GetComponent<Collider2D>());
+				string[] calls = w[0] == "hit" ? new[] { "OnCollisionEnter2D", "OnCollisionStay2D" }
+					: w[0] == "touch" ? new[] { "OnTriggerEnter2D", "OnTriggerStay2D" } : new[] { "OnTriggerExit2D" };
+				foreach(string m in calls){
+					if(!a.activeInHierarchy || !b.activeInHierarchy) break;
+					EngineHost.Send(a, m, Contact(m, b));
+					EngineHost.Send(b, m, Contact(m, a));
+				}
 				break;
 			}
 			case "move": Find(w[1]).transform.position = new Vector3(F(w[2]), F(w[3]), 0); break;
 			case "focus": EngineHost.SendToAll("OnApplicationFocus", w[1] == "on"); break;
 			case "anim": EngineHost.Send(Find(w[1]), w[2]); break;
-			case "show": Show(Find(w[1])); return;
+			case "show": Show(Find(w[1], null, true)); return;
 			case "prefs":
 				foreach(KeyValuePair<string, object> p in EngineHost.PrefsEntries().OrderBy(p => p.Key, StringComparer.Ordinal))
 					EngineHost.Print("pref " + p.Key + "=" + Format(p.Value));
@@ -133,6 +132,11 @@ namespace Example {
 
 		static float F(string s){
 			return float.Parse(s, CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>What a contact callback is handed about the other object.</summary>
+		static object Contact(string method, GameObject other){
+			return method.StartsWith("OnCollision") ? (object)new Collision2D(other) : other.GetComponent<Collider2D>();
 		}
 
 		static PointerEventData Pointer(Vector2 p){
@@ -161,11 +165,12 @@ namespace Example {
 
 		/// <summary>
 		/// The active object of that name (or path, parent first); where several share it, the one
-		/// nearest to the other object.
+		/// nearest to the other object. `show` takes an inactive one where no active one is found.
 		/// </summary>
-		static GameObject Find(string path, GameObject near = null){
+		static GameObject Find(string path, GameObject near = null, bool inactive = false){
 			string[] names = path.Split('/');
-			List<GameObject> found = EngineHost.SceneObjects().Where(go => go.activeInHierarchy && Matches(go.transform, names)).ToList();
+			List<GameObject> found = EngineHost.SceneObjects().Where(go => Matches(go.transform, names)).OrderByDescending(go => go.activeInHierarchy).ToList();
+			if(!inactive) found.RemoveAll(go => !go.activeInHierarchy);
 			if(found.Count == 0) throw new ArgumentException("no active " + path);
 			if(near == null) return found[0];
 			return found.OrderBy(go => Vector3.Distance(go.transform.position, near.transform.position)).First();
@@ -180,7 +185,7 @@ namespace Example {
 
 		static void Show(GameObject go){
 			Vector3 p = go.transform.position;
-			List<string> s = new List<string> { "show " + go.name, "active=" + go.activeSelf, "pos=" + Format(p.x) + "," + Format(p.y) };
+			List<string> s = new List<string> { "show " + go.name, "active=" + go.activeInHierarchy, "pos=" + Format(p.x) + "," + Format(p.y) };
 			foreach(Component c in EngineHost.ComponentsOf(go)){
 				if(c is Text) s.Add("text=\"" + ((Text)c).text + "\"");
 				else if(c is Image) s.Add("image=" + Name(((Image)c).sprite) + (((Image)c).enabled ? "" : " (off)") + " color=" + ((Image)c).color);

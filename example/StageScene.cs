@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -26,7 +25,7 @@ namespace Example {
 			int stage = name[name.Length - 1] - '1';
 			string kinds = ex ? Kinds.Substring(1) : AreaKinds[area] + (area == 0 && stage > 0 ? "HV" : "");
 			string older = "";
-			for(int a = 0; a < area && a < 6; a++) older += AreaKinds[a] + (a == 0 ? "HV" : "");
+			for(int a = 0; a < area; a++) older += AreaKinds[a] + (a == 0 ? "HV" : "");
 
 			Manager();
 			GameObject canvas = Canvas(name);
@@ -39,11 +38,13 @@ namespace Example {
 			LineRenderer dummy = SceneKit.Obj("LineDummy").AddComponent<LineRenderer>();
 			dummy.gameObject.AddComponent<LineDummy>().lineColors = Materials("line", 7);
 			Ground();
+			// One speed-up strip near the top of each floor, clear of the bombs' rows (whose blasts probe
+			// one unit around each block for any box).
 			for(int k = 0; k < 10; k++){
-				BoxCollider2D area160 = SceneKit.Obj("SpeedUpArea", null, 0, 160 * k + 70).AddComponent<BoxCollider2D>();
-				area160.size = new Vector2(90, 10);
-				area160.isTrigger = true;
-				area160.gameObject.AddComponent<SpeedUpArea>();
+				BoxCollider2D strip = SceneKit.Obj("SpeedUpArea", null, 0, 160 * k + 48).AddComponent<BoxCollider2D>();
+				strip.size = new Vector2(90, 4);
+				strip.isTrigger = true;
+				strip.gameObject.AddComponent<SpeedUpArea>();
 			}
 			Background();
 
@@ -80,8 +81,8 @@ namespace Example {
 				"EffectLimitNotBreak", "EffectNormal", "EffectFever", "EffectBomb", "EffectBarrier", "EffectBounce", "EffectDeath",
 				"EffectDetectTime", "EffectIncrementTime", "EffectLightDown", "EffectLimit", "EffectRecovery", "EffectSlowDown" })
 				prefabs.Add(Effect(n, n.StartsWith("Effect") ? 0.5f : 1f));
+			prefabs.Find(p => p.name == "StageClearEffect").AddComponent<SortingLayer>();
 			foreach(string c in Costumes) prefabs.Add(Effect("Start" + c, 0.5f));
-			prefabs[5].AddComponent<SortingLayer>();
 			GameObject jump = Effect("EffectJump", 0.5f);
 			jump.AddComponent<ParticleAnimator>();
 			jump.AddComponent<ParticleRenderer>();
@@ -161,14 +162,14 @@ namespace Example {
 			Image(pause, "modal");
 			Button<Return>("Return", pause);
 			Button<Retry>("Retry", pause);
-			ToSelect(pause);
+			Button<StageSelectButton>("StageSelect", pause);
 
 			GameObject over = SceneKit.Obj("GameOverModal", canvas, null, false);
 			Image(over, "gameovermodal");
 			Image(SceneKit.Obj("GameOver", over), "gameover").gameObject.AddComponent<GameOver>();
 			Button<Retry>("Retry", over);
 			Button<ContinueButton>("ContinueButton", over);
-			ToSelect(over);
+			Button<StageSelectButton>("StageSelect", over);
 
 			GameObject cont = SceneKit.Obj("ContinueModal", canvas, null, false);
 			Image(cont, "continuemodal");
@@ -187,7 +188,7 @@ namespace Example {
 			for(int i = 0; i < 7; i++) cm.costumeSprites[i] = Image(SceneKit.Obj("Costume" + i, costumes), "costume" + i).gameObject;
 			Button<Retry>("Retry", result);
 			Next next = Button<Next>("Next", result);
-			ToSelect(result);
+			Button<StageSelectButton>("StageSelect", result);
 			Share share = Button<Share>("Share", result);
 			share.stageName = stageName;
 			share.scoreNum = cm.timeScore;
@@ -232,13 +233,14 @@ namespace Example {
 
 		static GameObject Player(){
 			GameObject player = SceneKit.Obj("Player", null, "Player");
-			player.transform.position = new Vector3(0, -5, 0);
-			player.AddComponent<SpriteRenderer>().sprite = SceneKit.Sprite("bunnyStand0");
+			player.AddComponent<SpriteRenderer>().sprite = Sized("bunnyStand0", 10, 10);
 			player.AddComponent<Rigidbody2D>().gravityScale = 40;
 			player.AddComponent<BoxCollider2D>().size = new Vector2(10, 10);
 			Player p = player.AddComponent<Player>();
 			p.bunnyStandSprites = SceneKit.Sprites("bunnyStand", 8);
 			p.bunnyBallSprites = SceneKit.Sprites("bunnyBall", 8);
+			foreach(Sprite s in p.bunnyStandSprites) s.size = new Vector2(10, 10);
+			foreach(Sprite s in p.bunnyBallSprites) s.size = new Vector2(10, 10);
 			SceneKit.Obj("JumpParticle", player).AddComponent<JumpParticle>();
 			SceneKit.Obj("FeverParticle", player, null, false).AddComponent<ParticleSystem>();
 			return player;
@@ -275,9 +277,7 @@ namespace Example {
 			GameObject line = EngineHost.NewPrefab("Line");
 			line.AddComponent<LineRenderer>();
 			line.AddComponent<BoxCollider2D>().isTrigger = true;
-			Line l = line.AddComponent<Line>();
-			l.lineColors = Materials("line", 7);
-			l.lineObject = line;
+			line.AddComponent<Line>().lineColors = Materials("line", 7);
 			return line;
 		}
 
@@ -344,7 +344,7 @@ namespace Example {
 			GameObject[] layouts = new GameObject[count];
 			for(int k = 0; k < count; k++){
 				char[] cells = new string('N', 20).ToCharArray();
-				if(!(tutorial && k == 0)){
+				if(!(tutorial && k < 2)){
 					cells[5 + (2 * k + 1) % 5] = kinds[k % kinds.Length];
 					cells[10 + (3 * k + 3) % 5] = kinds[(k + 1) % kinds.Length];
 					if(older.Length > 0) cells[15 + k % 5] = older[k % older.Length];
@@ -372,7 +372,7 @@ namespace Example {
 			return layouts;
 		}
 
-		/// <summary>Makes go a block of that kind at (x, y): ObstacleParts and the kind's own script.</summary>
+		/// <summary>Makes go a block of that kind at (x, y): the kind's own script and ObstacleParts.</summary>
 		static GameObject Block(GameObject go, char kind, float x, float y, float w, float h){
 			string[] names = { "Normal", "Limit2", "Limit3", "Fever", "HorizontalBomb", "VerticalBomb", "Bomb", "CrossBomb",
 				"SurroundBomb", "Not", "LightDown", "Recovery", "SlowDown", "DeductTime", "IncrementTime", "Barrier", "Bounce", "Death" };
@@ -382,13 +382,13 @@ namespace Example {
 			bool bomb = "HVBC".IndexOf(kind) >= 0;
 			go.tag = bomb || kind == 'S' ? "ObstacleBomb" : "Obstacle";
 			SpriteRenderer sr = go.AddComponent<SpriteRenderer>();
-			sr.sprite = SceneKit.Sprite("block" + index);
+			sr.sprite = Sized("block" + index, w, h);
 			sr.enabled = kind != 'I';
 			go.AddComponent<BoxCollider2D>().size = new Vector2(w, h);
-			ObstacleParts parts = go.AddComponent<ObstacleParts>();
-			parts.attribute = "LWDOX".IndexOf(kind) >= 0 ? -1 : 0;
-			parts.type = "23I".IndexOf(kind) >= 0 ? -1 : 0;
-			parts.isBomb = bomb;
+			// The kind's script comes first: its contact handler acts before the shared landing and
+			// breaking (a limit block worn to 0 breaks on that same contact); the invisible block's push
+			// comes after the landing, so it keeps its full strength.
+			ObstacleParts parts = kind == 'I' ? go.AddComponent<ObstacleParts>() : null;
 			switch(kind){
 			case '2': case '3':
 				ObstacleLimit limit = go.AddComponent<ObstacleLimit>();
@@ -414,7 +414,17 @@ namespace Example {
 			case 'O': go.AddComponent<ObstacleBounce>(); break;
 			case 'X': go.AddComponent<ObstacleDeath>(); break;
 			}
+			if(parts == null) parts = go.AddComponent<ObstacleParts>();
+			parts.attribute = "LWDOX".IndexOf(kind) >= 0 ? -1 : 0;
+			parts.type = "23I".IndexOf(kind) >= 0 ? -1 : 0;
+			parts.isBomb = bomb;
 			return go;
+		}
+
+		static Sprite Sized(string name, float w, float h){
+			Sprite s = SceneKit.Sprite(name);
+			s.size = new Vector2(w, h);
+			return s;
 		}
 
 		static Image Image(GameObject go, string sprite){
@@ -433,14 +443,6 @@ namespace Example {
 			T t = go.AddComponent<T>();
 			SceneKit.Wire(go, t, "OnClick");
 			return t;
-		}
-
-		static void ToSelect(GameObject parent){
-			GameObject go = SceneKit.Obj("StageSelect", parent);
-			Image(go, "stageselect");
-			SceneChange s = go.AddComponent<SceneChange>();
-			s.name = "StageSelect";
-			SceneKit.Wire(go, s, "SetSceneChange");
 		}
 
 		static Material[] Materials(string prefix, int count){

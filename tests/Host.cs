@@ -40,6 +40,11 @@ namespace Tests {
 			return Lines.Last(l => l.StartsWith("show " + name + " "));
 		}
 
+		/// <summary>`show NAME` found the object hidden.</summary>
+		public bool Hidden(string name){
+			return Show(name).Contains(" active=False ");
+		}
+
 		public bool Has(string line){
 			return Lines.Contains(line);
 		}

@@ -138,7 +138,7 @@ namespace UnityEngine
 
 		static void Kill(Object o)
 		{
-			if (o.destroyed) return;
+			if (o.destroyed || o is Transform) return;
 			GameObject g = o as GameObject;
 			Component c = o as Component;
 			if (g != null)
@@ -148,7 +148,7 @@ namespace UnityEngine
 				if (g.transform.parentT != null) g.transform.parentT.children.Remove(g.transform);
 				objects.Remove(g);
 			}
-			else if (c != null && !(c is Transform)) c.go.components.Remove(c);
+			else if (c != null) c.go.components.Remove(c);
 			o.destroyed = true;
 		}
 
@@ -162,7 +162,7 @@ namespace UnityEngine
 		{
 			if (!mb.go.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be startDone because the the game object '" + mb.name + "' is inactive!");
+				Debug.LogError("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
 			Pending p = new Pending { mb = mb, routine = routine, frame = frame };
