@@ -248,7 +248,7 @@ namespace Example {
 
 		// After the bunny, so that its costume parameters are set when the camera reads them.
 		static void Camera(GameObject player){
-			GameObject cam = SceneKit.Obj("Main Camera", null, "MainCamera");
+			GameObject cam = SceneKit.Obj("MainCamera", null, "MainCamera");
 			cam.transform.position = new Vector3(0, 0, -10);
 			Camera c = cam.AddComponent<Camera>();
 			c.orthographic = true;
