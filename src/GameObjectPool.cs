@@ -45,10 +45,7 @@ public class GameObjectPool : MonoBehaviour {
 		}
 		instance.position = position;
 		instance.gameObject.SetActive(true);
-		// Only these scripts receive the pool messages; other pooled objects get InstanceMethod from their callers.
-		if(instance.GetComponent<PooledParticleSystem>() != null || instance.GetComponent<Upfloor>() != null){
-			instance.SendMessage("OnPoolCreate", this);
-		}
+		instance.SendMessage("OnPoolCreate", this, SendMessageOptions.DontRequireReceiver);
 		return instance;
 	}
 
@@ -56,9 +53,7 @@ public class GameObjectPool : MonoBehaviour {
 	/// Deactivates the instance for reuse; its parent stays as it is.
 	/// </summary>
 	public void ReleaseInstance(Transform instance){
-		if(instance.GetComponent<PooledParticleSystem>() != null){
-			instance.SendMessage("OnPoolRelease");
-		}
+		instance.SendMessage("OnPoolRelease", null, SendMessageOptions.DontRequireReceiver);
 		instance.gameObject.SetActive(false);
 	}
 }

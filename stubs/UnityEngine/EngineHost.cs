@@ -224,7 +224,7 @@ namespace UnityEngine
 		}
 
 		// GameObject.SendMessage: every MonoBehaviour of an active object; the value only when the type already fits.
-		internal static void Message(GameObject g, string method, object value, bool hasValue)
+		internal static void Message(GameObject g, string method, object value, bool hasValue, bool required = true)
 		{
 			bool any = false;
 			if (g.activeInHierarchy)
@@ -238,7 +238,7 @@ namespace UnityEngine
 					any = true;
 					Call(mb, m, m.GetParameters().Length == 0 ? null : new object[] { value });
 				}
-			if (!any) Debug.LogError("SendMessage " + method + " has no receiver!");
+			if (!any && required) Debug.LogError("SendMessage " + method + " has no receiver!");
 		}
 
 		public static GameObject NewPrefab(string name)

@@ -65,6 +65,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) { EngineHost.Message(this, methodName, null, false); }
 		public void SendMessage(string methodName, object value) { EngineHost.Message(this, methodName, value, true); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { EngineHost.Message(this, methodName, value, true, options == SendMessageOptions.RequireReceiver); }
 
 		static IEnumerable<GameObject> Live()
 		{
@@ -95,4 +96,5 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 	}
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }
