@@ -7,14 +7,6 @@ namespace Tests {
 		const string Dim = "color=RGBA(1.000, 1.000, 1.000, 0.600)", Bright = "color=RGBA(1.000, 1.000, 1.000, 1.000)";
 		const string OpenAll = "load StageSelect\nclick StageOpenAll\nclick StageOpenAll\n";
 
-		/// <summary>Enters a stage from the stage select (page: reach its area) and climbs its ten floors.</summary>
-		static string Clear(string num, string page = ""){
-			string s = "load StageSelect\n" + page + "down Select" + num + " 0 0\nup Select" + num + " 0 0\nclick EnterStage\nwait 1.1\n"
-				+ (num == "1-1" ? "click TutorialClose\n" : "") + "wait 4\n";
-			for(int k = 0; k < 10; k++) s += "move Player 0 " + (160 * k + 20) + "\ntouch Player SpeedUpArea\nwait 1.1\n";
-			return s + "wait 2\n";
-		}
-
 		/// <summary>The lines after the first one starting so.</summary>
 		static string[] After(Host h, string start){
 			return h.Lines.SkipWhile(l => !l.StartsWith(start)).Skip(1).ToArray();
@@ -34,7 +26,7 @@ namespace Tests {
 
 		[Fact]
 		public void StageSelectShowsClearedStageDetailTurnsPagesAndEnters(){
-			Host h = new Host().Play(Clear("1-1") + "show TimeScore\n");
+			Host h = new Host().Play(Host.Clear("1-1") + "show TimeScore\n");
 			string score = h.Show("TimeScore").Split(' ').Last();
 			h.Play("load StageSelect\nshow Star1-1\nshow Lock1-2\nshow Lock1-3\ndown Select1-1 0 0\nup Select1-1 0 0\nshow StageNum\nshow HighScore\nshow Star\nshow CostumeIcon0\nshow CostumeIcon1\n"
 				+ "click CloseDetail\nclick ArrowLeft\nwait 1\nshow Area2\nshow Background\nshow Floor0\nshow Floor1\nshow ArrowRight\nclick Bunny\nclick ArrowRight\nwait 1\ndown Select1-1 0 0\nup Select1-1 0 0\nclick EnterStage\nwait 1\n");
@@ -91,7 +83,7 @@ namespace Tests {
 			Assert.EndsWith(Dim, h.Show("BlockNormal"));
 			Assert.Equal("play SE11", After(h, "show BlockNormal")[0]);
 			Assert.True(h.Hidden("Detail"));
-			h.Play(Clear("1-1") + "load BrickBook\nshow BlockNormal\nclick BlockNormal\nshow BlockImage\nshow BlockTitle\nclick CloseDetail\nshow Detail\n");
+			h.Play(Host.Clear("1-1") + "load BrickBook\nshow BlockNormal\nclick BlockNormal\nshow BlockImage\nshow BlockTitle\nclick CloseDetail\nshow Detail\n");
 			Assert.EndsWith(Bright, h.Show("BlockNormal"));
 			Assert.Equal("play SE10", After(h, "show BlockNormal")[0]);
 			Assert.Contains("image=block0", h.Show("BlockImage"));
@@ -102,11 +94,11 @@ namespace Tests {
 		[Fact]
 		public void BrickBookLineBombsUnlockAndOpenOnStage1_2(){
 			const string book = "load BrickBook\nshow BlockHorizontalBomb\nshow BlockVerticalBomb\nclick BlockHorizontalBomb\nshow BlockDescription\nclick BlockVerticalBomb\nshow BlockImage\nshow BlockDescription\n";
-			Host h = new Host().Play(Clear("1-1") + book);
+			Host h = new Host().Play(Host.Clear("1-1") + book);
 			Assert.EndsWith(Dim, h.Show("BlockHorizontalBomb"));
 			Assert.EndsWith(Dim, h.Show("BlockVerticalBomb"));
 			Assert.Equal(new[] { "play SE11", "show BlockDescription active=False pos=0,0 text=\"\"", "play SE11" }, After(h, "show BlockVerticalBomb").Take(3));
-			h.Play(Clear("1-2") + book);
+			h.Play(Host.Clear("1-2") + book);
 			Assert.EndsWith(Bright, h.Show("BlockHorizontalBomb"));
 			Assert.EndsWith(Bright, h.Show("BlockVerticalBomb"));
 			string[] descs = h.Lines.Where(l => l.StartsWith("show BlockDescription")).ToArray();
@@ -153,19 +145,19 @@ namespace Tests {
 
 		[Fact]
 		public void NextStageOpensOnlyFromTheLastClearedOne(){
-			Host h = new Host().Play(Clear("1-1")).Play(Clear("1-1") + "load StageSelect\nshow Lock1-3\nprefs\n");
+			Host h = new Host().Play(Host.Clear("1-1")).Play(Host.Clear("1-1") + "load StageSelect\nshow Lock1-3\nprefs\n");
 			Assert.Contains("active=True", h.Show("Lock1-3"));
 			Assert.Contains("pref LastClearedStage=1", h.Lines);
-			h.Play(Clear("1-2") + "load StageSelect\nshow Lock1-3\nshow Lock1-4\n");
+			h.Play(Host.Clear("1-2") + "load StageSelect\nshow Lock1-3\nshow Lock1-4\n");
 			Assert.True(h.Hidden("Lock1-3"));
 			Assert.Contains("active=True", h.Show("Lock1-4"));
 		}
 
 		[Fact]
 		public void ExAreaOpensOnlyWhenEveryAreaIsComplete(){
-			Host h = Host.Run("load StageSelect\nclick StageOpen\nclick StageOpen\n" + Clear("6-5", "show Floor6\nenter Floor5\nwait 1\nshow Area6\nshow ArrowLeft\n")
+			Host h = Host.Run("load StageSelect\nclick StageOpen\nclick StageOpen\n" + Host.Clear("6-5", "show Floor6\nenter Floor5\nwait 1\nshow Area6\nshow ArrowLeft\n")
 				+ "load StageSelect\nshow Floor6\nenter Floor6\nwait 1\nshow AreaEX\nshow LockEX-1\nshow LockEX-2\n");
-			Assert.True(h.Index("error show Floor6: no active Floor6") < h.Index(h.Show("Area6")));
+			Assert.Contains(" active=False ", h.Lines.First(l => l.StartsWith("show Floor6 ")));
 			Assert.True(h.Hidden("ArrowLeft"));
 			Assert.Contains("active=True", h.Show("Floor6"));
 			Assert.Contains("active=True", h.Show("AreaEX"));
