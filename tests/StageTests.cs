@@ -96,12 +96,13 @@ namespace Tests {
 
 		[Fact]
 		public void BlocksLandWearDownBreakAndExplode(){
-			Host h = Host.Run(Host.OpenAll + Host.Enter("2-1", Area2) + "hit Player Obstacles0(Clone)/Line4/BlockNormal\nshow Player\nshow EffectNormal(Clone)\n"
+			Host h = Host.Run(Host.OpenAll + Host.Enter("2-1", Area2) + "hit Player Obstacles0(Clone)/Line4/BlockNormal\nshow Player\nshow EffectNormal(Clone)\nwait 0.6\nshow EffectNormal(Clone)\n"
 				+ "hit Player BlockLimit3\nshow BlockLimit3\nhit Player BlockLimit3\nshow BlockLimit3\nhit Player BlockLimit3\nshow BlockLimit3\nshow EffectLimit(Clone)\n"
 				+ "hit Player BlockBomb\nwait 0.5\nshow Obstacles0(Clone)/Line1/BlockNormal\nshow Obstacles0(Clone)/Line0/BlockNormal\nshow BlockLimit2\n");
 			string[] limit = Shows(h, "BlockLimit3");
 			Assert.Contains("velocity=(0.0, -50.0)", h.Show("Player"));
-			Assert.Contains("pos=36,257", h.Show("EffectNormal(Clone)"));
+			Assert.Contains("active=True pos=36,257", Shows(h, "EffectNormal(Clone)")[0]);
+			Assert.Contains("active=False", Shows(h, "EffectNormal(Clone)")[1]);
 			Assert.Contains("active=True pos=18,266 sprite=limit2", limit[0]);
 			Assert.Contains("active=True pos=18,266 sprite=limit1", limit[1]);
 			Assert.Contains("active=False", limit[2]);
