@@ -14,7 +14,7 @@ public class DestroySecondLater : MonoBehaviour {
     private GameObject canvas;
 
 	// Use this for initialization
-	void Start () {
+	void OnPoolCreate () {
         judge = false;
         startTime = Time.time;
         canvas = GameObject.Find("Canvas");

@@ -1,16 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Returns the explosion to the Explode pool 0.2 s after Start.
+/// Returns the explosion to the Explode pool 0.2 s after each spawn.
 /// </summary>
 public class Explode : MonoBehaviour {
 
     private GameObjectPool pool;
 
     // Use this for initialization
-    void Start () {
+    void OnPoolCreate () {
         pool = GameObjectPool.GetPool("Explode");
-        // Start runs only once, so reused instances never schedule another release.
         Invoke("DestroyParticle",0.2f);
 	}
 	
