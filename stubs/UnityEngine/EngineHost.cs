@@ -11,7 +11,6 @@ namespace UnityEngine
 	public static class EngineHost
 	{
 		public const float FrameStep = 1f / 60f;
-		public static Action<string> Output;
 		public static Func<string, int> SceneBuilder;
 
 		internal sealed class Pending { public MonoBehaviour mb; public string method; public double due; public float rate; public IEnumerator routine; public int frame; }
@@ -27,8 +26,7 @@ namespace UnityEngine
 
 		public static void Print(string line)
 		{
-			if (Output != null) Output(line);
-			else Console.WriteLine(line);
+			Console.WriteLine(line);
 		}
 
 		public static void Start(string persistentDataPath, SystemLanguage language, int screenWidth, int screenHeight, int seed)
@@ -231,7 +229,7 @@ namespace UnityEngine
 				foreach (Component c in g.components.ToArray())
 				{
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb == null || mb.Doomed) continue;
+					if (mb == null) continue;
 					MethodInfo m = hasValue ? FindMethod(mb.GetType(), method, new object[] { value }) : null;
 					if (m == null) m = FindMethod(mb.GetType(), method, new object[0]);
 					if (m == null) continue;
@@ -255,7 +253,7 @@ namespace UnityEngine
 			foreach (Component c in target.components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb == null || mb.Doomed) continue;
+				if (mb == null) continue;
 				MethodInfo m = FindMethod(mb.GetType(), method, args);
 				if (m != null) Call(mb, m, args);
 			}

@@ -8,8 +8,8 @@ namespace UnityEngine
 		public float gravityScale = 1f;
 		public bool isKinematic;
 
-		// Adds straight to the velocity.
-		public void AddForce(Vector2 force) { velocity = velocity + force; }
+		// Unity's default force mode: the velocity changes by force x physics step (0.02 s) / mass (1).
+		public void AddForce(Vector2 force) { velocity = velocity + force * 0.02f; }
 	}
 
 	public class Collider2D : Behaviour
