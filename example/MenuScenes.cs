@@ -106,16 +106,7 @@ namespace Example {
 			popup.title = Text("PopupTitle", popup.gameObject);
 			popup.text = Text("PopupText", popup.gameObject);
 
-			// Sound settings.
-			GameObject soundModal = SceneKit.Obj("SoundModal", canvas, null, false);
-			SoundButton soundButton = Button<SoundButton>("SoundButton", canvas, 560, 1080, "OnClick");
-			soundButton.gameScene = false;
-			SoundSlider<BGMSlider>("BGMSlider", soundModal);
-			GameObject seSlider = SoundSlider<SESlider>("SESlider", soundModal).gameObject;
-			seSlider.AddComponent<AudioSource>();
-			seSlider.AddComponent<VolumeChange>();
-			SoundSlider<VoiceSlider>("VoiceSlider", soundModal);
-			Button<SoundReturn>("SoundReturn", soundModal, 320, 300, "OnClick").gameScene = false;
+			Sound(canvas, canvas, false);
 
 			// Games service: sign in, sign out, achievements.
 			GameObject socialModal = SceneKit.Obj("SocialModal", canvas, null, false);
@@ -265,6 +256,21 @@ namespace Example {
 			move.judge = forward;
 			move.gameObject.AddComponent<Arrow>();
 			return move.gameObject;
+		}
+
+		/// <summary>
+		/// The sound settings: a SoundButton under parent and the SoundModal on the canvas. In a stage
+		/// (gameScene) they swap with the pause Modal that holds the button.
+		/// </summary>
+		public static void Sound(GameObject canvas, GameObject parent, bool gameScene){
+			GameObject soundModal = SceneKit.Obj("SoundModal", canvas, null, false);
+			Button<SoundButton>("SoundButton", parent, 560, 1080, "OnClick").gameScene = gameScene;
+			SoundSlider<BGMSlider>("BGMSlider", soundModal);
+			GameObject seSlider = SoundSlider<SESlider>("SESlider", soundModal).gameObject;
+			seSlider.AddComponent<AudioSource>();
+			seSlider.AddComponent<VolumeChange>();
+			SoundSlider<VoiceSlider>("VoiceSlider", soundModal);
+			Button<SoundReturn>("SoundReturn", soundModal, 320, 300, "OnClick").gameScene = gameScene;
 		}
 
 		static T SoundSlider<T>(string name, GameObject modal) where T : MonoBehaviour {

@@ -88,7 +88,9 @@ namespace Example {
 			case "up":{
 				Vector2 p = new Vector2(F(w[2]), F(w[3]));
 				GameObject go = Find(w[1]);
+				// The finger rests at its end point for a frame before it lifts.
 				EngineHost.SetMouse(p, false);
+				EngineHost.Step();
 				bool dragged = (p - pressedAt).magnitude >= 10;
 				if(dragged) EngineHost.Send(go, "OnBeginDrag", Pointer(p));
 				EngineHost.Send(go, "OnPointerUp", Pointer(p));
@@ -104,6 +106,8 @@ namespace Example {
 				string[] calls = w[0] == "hit" ? new[] { "OnCollisionEnter2D", "OnCollisionStay2D" }
 					: w[0] == "touch" ? new[] { "OnTriggerEnter2D", "OnTriggerStay2D" } : new[] { "OnTriggerExit2D" };
 				foreach(string m in calls){
+					// Stay comes a physics step after Enter, when an object destroyed by Enter is gone.
+					if(m.EndsWith("Stay2D")) EngineHost.Step();
 					if(!a.activeInHierarchy || !b.activeInHierarchy) break;
 					EngineHost.Send(a, m, Contact(m, b));
 					EngineHost.Send(b, m, Contact(m, a));
@@ -145,18 +149,17 @@ namespace Example {
 			return e;
 		}
 
-		/// <summary>Calls each handler the object is wired to, with the editor's argument or the new value.</summary>
+		/// <summary>Calls each handler the object is wired to, with the new value, if any.</summary>
 		static void Call(GameObject go, object value){
 			List<HostButton> wired = EngineHost.ComponentsOf(go).OfType<HostButton>().ToList();
 			if(wired.Count == 0) throw new ArgumentException(go.name + " is wired to nothing");
 			foreach(HostButton b in wired){
-				object arg = b.argument ?? value;
 				MethodInfo m = b.target.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-					.Where(x => x.Name == b.method && x.GetParameters().Length <= (arg == null ? 0 : 1))
+					.Where(x => x.Name == b.method && x.GetParameters().Length <= (value == null ? 0 : 1))
 					.OrderByDescending(x => x.GetParameters().Length).FirstOrDefault();
 				if(m == null) throw new ArgumentException(b.target.GetType().Name + " has no " + b.method);
 				try{
-					m.Invoke(b.target, m.GetParameters().Length == 0 ? null : new[] { arg });
+					m.Invoke(b.target, m.GetParameters().Length == 0 ? null : new[] { value });
 				}catch(TargetInvocationException e){
 					EngineHost.Print("error " + e.InnerException.GetType().Name + ": " + e.InnerException.Message + " at " + b.target.GetType().Name + "." + m.Name);
 				}

@@ -163,6 +163,7 @@ namespace Example {
 			Button<Return>("Return", pause);
 			Button<Retry>("Retry", pause);
 			Button<StageSelectButton>("StageSelect", pause);
+			MenuScenes.Sound(canvas, pause, true);
 
 			GameObject over = SceneKit.Obj("GameOverModal", canvas, null, false);
 			Image(over, "gameovermodal");
@@ -182,7 +183,10 @@ namespace Example {
 			cm.stars = Image(SceneKit.Obj("Stars", result), "stars").gameObject;
 			cm.timeScore = Text(SceneKit.Obj("TimeScore", result)).gameObject;
 			cm.bestTimeScore = Text(SceneKit.Obj("BestTimeScore", result)).gameObject;
-			cm.bestTimeImage = Image(SceneKit.Obj("BestTime", result), "besttime").gameObject;
+			// Transparent until a new best time blinks it.
+			Image best = Image(SceneKit.Obj("BestTime", result), "besttime");
+			best.color = new Color(1f, 1f, 1f, 0f);
+			cm.bestTimeImage = best.gameObject;
 			GameObject costumes = SceneKit.Obj("Costumes", result);
 			cm.costumeSprites = new GameObject[7];
 			for(int i = 0; i < 7; i++) cm.costumeSprites[i] = Image(SceneKit.Obj("Costume" + i, costumes), "costume" + i).gameObject;
@@ -251,7 +255,6 @@ namespace Example {
 			GameObject cam = SceneKit.Obj("MainCamera", null, "MainCamera");
 			cam.transform.position = new Vector3(0, 0, -10);
 			Camera c = cam.AddComponent<Camera>();
-			c.orthographic = true;
 			c.orthographicSize = 80;
 			MainCamera mc = cam.AddComponent<MainCamera>();
 			mc.player = player;
