@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 namespace Example {
@@ -21,23 +20,11 @@ namespace Example {
 			return go;
 		}
 
-		public static HostButton Wire(GameObject button, MonoBehaviour target, string method, object argument = null){
+		public static HostButton Wire(GameObject button, MonoBehaviour target, string method){
 			HostButton b = button.AddComponent<HostButton>();
 			b.target = target;
 			b.method = method;
-			b.argument = argument;
 			return b;
-		}
-
-		public static void Set(object component, string field, object value){
-			for(System.Type t = component.GetType(); t != null; t = t.BaseType){
-				FieldInfo f = t.GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-				if(f != null){
-					f.SetValue(component, value);
-					return;
-				}
-			}
-			throw new System.MissingFieldException(component.GetType().Name, field);
 		}
 
 		public static Sprite Sprite(string name){

@@ -57,6 +57,13 @@ namespace Tests {
 			Assert.EndsWith("value=0.3", h.Show("BGMSlider"));
 			Assert.EndsWith("value=0.4", h.Show("SESlider"));
 			Assert.EndsWith("value=0.5", h.Show("VoiceSlider"));
+			// In a stage the panel swaps with the pause modal.
+			h.Play(Host.Enter("1-1") + "click Stop\nclick SoundButton\nshow Modal\nshow SoundModal\nslide SESlider 0.7\nclick SoundReturn\nshow SoundModal\nshow Modal\nprefs\nclick Return\nshow Modal\n");
+			string[] modal = h.Lines.Where(l => l.StartsWith("show Modal ")).ToArray();
+			Assert.Contains("active=False", modal[0]);
+			Assert.Contains("active=True", h.Lines.First(l => l.StartsWith("show SoundModal ")));
+			Assert.True(h.Hidden("SoundModal") && modal[1].Contains("active=True") && modal[2].Contains("active=False"));
+			Assert.Subset(h.Lines.ToHashSet(), new[] { "pref BGM=0.3", "pref SE=0.7", "pref Voice=0.5" }.ToHashSet());
 		}
 
 		[Fact]

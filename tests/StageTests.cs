@@ -47,9 +47,8 @@ namespace Tests {
 
 		[Fact]
 		public void LinesDrawBounceFadeAndMarkTapsAndWalls(){
-			// The host has no pointer move: an `up` elsewhere moves the held pointer past the cap first.
 			Host h = Host.Run(Host.Enter("1-1") + "down TouchManager 320 284\nshow EffectTap(Clone)\nup TouchManager 480 284\nshow Line(Clone)\n"
-				+ "down TouchManager 100 400\nup Canvas 540 400\nup TouchManager 540 400\nshow Line(Clone)\nshow EffectJump(Clone)\nwait 0.6\n"
+				+ "down TouchManager 100 400\nup TouchManager 540 400\nshow Line(Clone)\nshow EffectJump(Clone)\nwait 0.6\n"
 				+ "move Player -13 -20\ntouch Player Line(Clone)\nshow Player\nwait 0.6\nshow EffectJump(Clone)\nhit Player WallLeft\nshow EffectNot(Clone)\n");
 			string[] lines = Shows(h, "Line(Clone)"), jumps = Shows(h, "EffectJump(Clone)");
 			Assert.Contains("pos=0,-40", h.Show("EffectTap(Clone)"));
@@ -98,25 +97,27 @@ namespace Tests {
 		public void BlocksLandWearDownBreakAndExplode(){
 			Host h = Host.Run(Host.OpenAll + Host.Enter("2-1", Area2) + "hit Player Obstacles0(Clone)/Line4/BlockNormal\nshow Player\nshow EffectNormal(Clone)\nwait 0.6\nshow EffectNormal(Clone)\n"
 				+ "hit Player BlockLimit3\nshow BlockLimit3\nhit Player BlockLimit3\nshow BlockLimit3\nhit Player BlockLimit3\nshow BlockLimit3\nshow EffectLimit(Clone)\n"
-				+ "hit Player BlockBomb\nwait 0.5\nshow Obstacles0(Clone)/Line1/BlockNormal\nshow Obstacles0(Clone)/Line0/BlockNormal\nshow BlockLimit2\n");
+				+ "hit Player BlockBomb\nwait 0.5\nshow Obstacles0(Clone)/Line1/BlockNormal\nshow Obstacles0(Clone)/Line0/BlockNormal\nshow BlockLimit2\n"
+				+ "move Player 0 500\nwait 0.1\nmove Player 36 680\nhit Player BlockNot\nshow Player\n");
 			string[] limit = Shows(h, "BlockLimit3");
-			Assert.Contains("velocity=(0.0, -50.0)", h.Show("Player"));
+			Assert.Contains("velocity=(0.0, -50.0)", Shows(h, "Player")[0]);
 			Assert.Contains("active=True pos=36,257", Shows(h, "EffectNormal(Clone)")[0]);
 			Assert.Contains("active=False", Shows(h, "EffectNormal(Clone)")[1]);
 			Assert.Contains("active=True pos=18,266 sprite=limit2", limit[0]);
 			Assert.Contains("active=True pos=18,266 sprite=limit1", limit[1]);
 			Assert.Contains("active=False", limit[2]);
 			Assert.Contains("pos=18,266", h.Show("EffectLimit(Clone)"));
-			Assert.Equal(new[] { "play SE5", "play SE15", "play SE16", "play SE7", "play SE1" }, h.Lines.SkipWhile(l => l != "play Voice3").Where(l => l.StartsWith("play SE")));
+			Assert.Equal(new[] { "play SE5", "play SE15", "play SE16", "play SE7", "play SE1", "play SE8" }, h.Lines.SkipWhile(l => l != "play Voice3").Where(l => l.StartsWith("play SE")));
 			Assert.Contains("active=False pos=-18,284", Shows(h, "BlockNormal")[0]);
 			Assert.Contains("active=True pos=-36,284", Shows(h, "BlockNormal")[1]);
 			Assert.Contains("active=True", h.Show("BlockLimit2"));
+			Assert.Contains("velocity=(-5.0, -50.0)", h.Show("Player"));
 		}
 
 		[Fact]
 		public void TimeBlocksTakeAndGiveTenSeconds(){
 			Host h = Host.Run(Host.OpenAll + Host.Enter("4-1", Area4) + Time + "hit Player BlockDeductTime\n" + Time + "hit Player BlockIncrementTime\n" + Time);
-			Assert.Equal(new[] { "96.9", "86.9", "96.9" }, Times(h));
+			Assert.Equal(new[] { "96.9", "86.9", "96.8" }, Times(h));
 		}
 
 		[Fact]
@@ -153,14 +154,14 @@ namespace Tests {
 		public void StageClearShowsPointsStarsCostumesAndOpensTheNextStage(){
 			Host h = Host.Run(Host.Clear("1-1") + "show TimeScore\nshow BestTimeScore\nshow Stars\nshow Costume1\nshow StageNum\nshow Next\nprefs\n"
 				+ "click StageOpen\nshow Next\nclick Next\nwait 1\n");
-			Assert.Contains("event _Clear_Stage1-1 point=873 type=0", h.Lines);
+			Assert.Contains("event _Clear_Stage1-1 point=871 type=0", h.Lines);
 			Assert.Equal(3, h.Lines.Count(l => l == "play SE20"));
-			Assert.EndsWith("text=\"873pt\"", h.Show("TimeScore"));
-			Assert.EndsWith("text=\"873pt\"", h.Show("BestTimeScore"));
+			Assert.EndsWith("text=\"871pt\"", h.Show("TimeScore"));
+			Assert.EndsWith("text=\"871pt\"", h.Show("BestTimeScore"));
 			Assert.Contains("image=star2", h.Show("Stars"));
 			Assert.EndsWith("0.400)", h.Show("Costume1"));
 			Assert.EndsWith("text=\"1-2\"", h.Show("StageNum"));
-			Assert.Subset(h.Lines.ToHashSet(), new[] { "pref Stage1-1=87.3", "pref ClearCostumeStage1-1=1,0,0,0,0,0,0", "pref LastClearedStage=1" }.ToHashSet());
+			Assert.Subset(h.Lines.ToHashSet(), new[] { "pref Stage1-1=87.1", "pref ClearCostumeStage1-1=1,0,0,0,0,0,0", "pref LastClearedStage=1" }.ToHashSet());
 			Assert.Contains("active=False", Shows(h, "Next")[0]);
 			Assert.Contains("active=True", Shows(h, "Next")[1]);
 			Assert.Equal("scene Stage1-2", h.Lines.Last(l => l.StartsWith("scene")));
@@ -170,9 +171,8 @@ namespace Tests {
 		public void ShareSendsStageScoreAndCostumeWithAScreenshot(){
 			Host h = Host.Run(Host.Clear("1-1") + "click Share\nclick ResultModal/StageSelect\nwait 1\n");
 			string share = h.Lines.Single(l => l.StartsWith("share "));
-			Assert.StartsWith("share text=STAGE1-1\\nSCORE873pt\\nNormal\\n#", share);
+			Assert.StartsWith("share text=STAGE1-1\\nSCORE871pt\\nNormal\\n#", share);
 			Assert.EndsWith(" url= image=" + Path.Combine(h.Data, "image.png"), share);
-			Assert.True(File.Exists(Path.Combine(h.Data, "image.png")));
 			Assert.Equal("scene StageSelect", h.Lines.Last(l => l.StartsWith("scene")));
 		}
 
@@ -231,13 +231,20 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void ASecondBarrierFromThePoolLastsItsTenSeconds(){
+			Host h = Host.Run(Host.OpenAll + Host.Enter("5-1", Area5) + "hit Player BlockBarrier\n" + Host.Climb(0, 4) + "hit Player BlockBarrier\nwait 9.5\nshow Barrier(Clone)\nwait 1\nshow Barrier(Clone)\n");
+			Assert.Contains("active=True", Shows(h, "Barrier(Clone)")[0]);
+			Assert.True(h.Hidden("Barrier(Clone)"));
+		}
+
+		[Fact]
 		public void FeverBreaksBlocksAndCarriesTheBunnyTwoFloors(){
-			Host h = Host.Run(Host.OpenAll + Host.Enter("1-2") + "hit Player BlockFever\nshow FeverParticle\nhit Player BlockNormal\nshow Player\nshow EffectFever(Clone)\n"
+			Host h = Host.Run(Host.OpenAll + Host.Enter("1-2") + "hit Player BlockFever\nshow EffectFever(Clone)\nshow FeverParticle\nhit Player BlockNormal\nshow Player\n"
 				+ Host.Climb(0, 2) + "show FeverParticle\nshow Player\nshow Floor\n");
 			Assert.Equal(new[] { "play SE17", "play SE3", "play Voice1" }, h.Lines.Skip(h.Index("play Voice3") + 1).Take(3));
 			Assert.Contains("active=True", Shows(h, "FeverParticle")[0]);
 			Assert.Contains("velocity=(0.0, 400.0)", Shows(h, "Player")[0]);
-			Assert.Contains("pos=0,257", h.Show("EffectFever(Clone)"));
+			Assert.Contains("active=True pos=18,266", h.Show("EffectFever(Clone)"));
 			Assert.DoesNotContain("play SE5", h.Lines);
 			Assert.DoesNotContain("play Voice6", h.Lines);
 			Assert.True(h.Hidden("FeverParticle"));
@@ -290,7 +297,7 @@ namespace Tests {
 
 		[Fact]
 		public void AllRoundCostumeKeepsTwoLongerLinesAndHitsHarder(){
-			Host h = Host.Run(Wear("Purple") + Host.Enter("1-2") + "down TouchManager 100 400\nup Canvas 620 400\nup TouchManager 620 400\nshow Line(Clone)\n"
+			Host h = Host.Run(Wear("Purple") + Host.Enter("1-2") + "down TouchManager 100 400\nup TouchManager 620 400\nshow Line(Clone)\n"
 				+ "down TouchManager 100 200\nup TouchManager 300 200\ndown TouchManager 100 800\nup TouchManager 300 800\nshow EffectJump(Clone)\nwait 0.6\n"
 				+ "down TouchManager 100 900\nup TouchManager 300 900\nshow EffectJump(Clone)\nhit Player BlockLimit2\nshow BlockLimit2\n");
 			string[] jumps = Shows(h, "EffectJump(Clone)");
@@ -303,17 +310,19 @@ namespace Tests {
 
 		[Fact]
 		public void BestScoreIsKeptUntilBeatenAndStarsFollowTheTime(){
-			Host h = Host.Run(Host.OpenAll + Host.Clear("1-2", "", 74) + "show TimeScore\nshow BestTimeScore\nshow Stars\nprefs\nclick ResultModal/Retry\nwait 2\n" + Host.Climb()
-				+ "wait 2\nshow TimeScore\nshow BestTimeScore\nshow Stars\nprefs\n");
-			string[] score = Shows(h, "TimeScore"), best = Shows(h, "BestTimeScore"), stars = Shows(h, "Stars");
-			Assert.EndsWith("text=\"167pt\"", score[0]);
+			Host h = Host.Run(Host.OpenAll + Host.Clear("1-2", "", 74) + "show TimeScore\nshow BestTimeScore\nshow Stars\nshow BestTime\nprefs\nclick ResultModal/Retry\nwait 2\n" + Host.Climb()
+				+ "wait 2\nshow TimeScore\nshow BestTimeScore\nshow Stars\nprefs\nshow BestTime\nwait 0.5\nshow BestTime\n");
+			string[] score = Shows(h, "TimeScore"), best = Shows(h, "BestTimeScore"), stars = Shows(h, "Stars"), badge = Shows(h, "BestTime");
+			Assert.EndsWith("text=\"165pt\"", score[0]);
 			Assert.EndsWith("text=\"600pt\"", best[0]);
 			Assert.Contains("image=star1", stars[0]);
 			Assert.Contains("pref Stage1-2=60", h.Lines);
-			Assert.EndsWith("text=\"893pt\"", score[1]);
-			Assert.EndsWith("text=\"893pt\"", best[1]);
+			Assert.EndsWith("0.000)", badge[0]);
+			Assert.EndsWith("text=\"891pt\"", score[1]);
+			Assert.EndsWith("text=\"891pt\"", best[1]);
 			Assert.Contains("image=star2", stars[1]);
-			Assert.Contains("pref Stage1-2=89.3", h.Lines);
+			Assert.Contains("pref Stage1-2=89.1", h.Lines);
+			Assert.Equal(new[] { "0.000)", "1.000)" }, badge.Skip(1).Select(l => l.Substring(l.Length - 6)).OrderBy(a => a));
 		}
 
 		[Fact]

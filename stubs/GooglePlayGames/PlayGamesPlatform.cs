@@ -1,6 +1,6 @@
 // Stand-in for the Google Play Games sign-in service (GooglePlayGames, not rebuilt): Activate makes a
 // fresh, signed-out platform Social.Active; its local user signs in when asked; progress is accepted and
-// kept while signed in; the achievements and leaderboard UIs only print.
+// kept while signed in; the achievements UI prints what is kept, the leaderboard UI only prints.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,7 +12,7 @@ namespace GooglePlayGames
 	public class PlayGamesPlatform : ISocialPlatform
 	{
 		public static bool DebugLogEnabled;
-		public readonly Dictionary<string, double> Progress = new Dictionary<string, double>();
+		readonly Dictionary<string, double> progress = new Dictionary<string, double>();
 		readonly LocalUser user = new LocalUser();
 
 		public static PlayGamesPlatform Activate()
@@ -33,12 +33,17 @@ namespace GooglePlayGames
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
 			bool ok = user.authenticated;
-			if (ok) Progress[achievementID] = progress;
+			if (ok) this.progress[achievementID] = progress;
 			EngineHost.Print("social progress " + achievementID + " " + progress.ToString(CultureInfo.InvariantCulture) + " " + (ok ? "true" : "false"));
 			if (callback != null) callback(ok);
 		}
 
-		public void ShowAchievementsUI() { EngineHost.Print("social achievements ui"); }
+		public void ShowAchievementsUI()
+		{
+			EngineHost.Print("social achievements ui");
+			foreach (KeyValuePair<string, double> p in progress)
+				EngineHost.Print("social achievement " + p.Key + " " + p.Value.ToString(CultureInfo.InvariantCulture));
+		}
 
 		public void ShowLeaderboardUI() { EngineHost.Print("social leaderboard ui"); }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's social API (UnityEngine.Social, UnityEngine.SocialPlatforms): Social
-// forwards to Social.Active; with none, nobody is signed in and reports answer false.
+// forwards to Social.Active, which the sign-in service's Activate sets.
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -26,24 +26,15 @@ namespace UnityEngine
 	{
 		public static ISocialPlatform Active { get; set; }
 
-		public static ILocalUser localUser { get { return Active != null ? Active.localUser : Nobody.Instance; } }
+		public static ILocalUser localUser { get { return Active.localUser; } }
 
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
-			if (Active != null) Active.ReportProgress(achievementID, progress, callback);
-			else if (callback != null) callback(false);
+			Active.ReportProgress(achievementID, progress, callback);
 		}
 
-		public static void ShowAchievementsUI() { if (Active != null) Active.ShowAchievementsUI(); }
+		public static void ShowAchievementsUI() { Active.ShowAchievementsUI(); }
 
-		public static void ShowLeaderboardUI() { if (Active != null) Active.ShowLeaderboardUI(); }
-
-		// The local user while no platform is active: never signed in.
-		class Nobody : ILocalUser
-		{
-			public static readonly Nobody Instance = new Nobody();
-			public bool authenticated { get { return false; } }
-			public void Authenticate(Action<bool> callback) { if (callback != null) callback(false); }
-		}
+		public static void ShowLeaderboardUI() { Active.ShowLeaderboardUI(); }
 	}
 }
