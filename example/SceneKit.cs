@@ -27,34 +27,25 @@ namespace Example {
 			return b;
 		}
 
-		public static Sprite Sprite(string name){
-			Sprite s = new Sprite();
-			s.name = name;
-			return s;
+		/// <summary>A blank placeholder asset of that name (art, sound, a font or a material).</summary>
+		static T Named<T>(string name) where T : Object, new(){
+			T t = new T();
+			t.name = name;
+			return t;
 		}
 
-		public static Sprite[] Sprites(string prefix, int count){
-			Sprite[] a = new Sprite[count];
-			for(int i = 0; i < count; i++) a[i] = Sprite(prefix + i);
+		/// <summary>count placeholders named for their index: prefix0, prefix1, ...</summary>
+		static T[] Named<T>(string prefix, int count) where T : Object, new(){
+			T[] a = new T[count];
+			for(int i = 0; i < count; i++) a[i] = Named<T>(prefix + i);
 			return a;
 		}
 
-		public static AudioClip Clip(string name){
-			AudioClip c = new AudioClip();
-			c.name = name;
-			return c;
-		}
-
-		public static AudioClip[] Clips(string prefix, int count){
-			AudioClip[] a = new AudioClip[count];
-			for(int i = 0; i < count; i++) a[i] = Clip(prefix + i);
-			return a;
-		}
-
-		public static Font Font(string name){
-			Font f = new Font();
-			f.name = name;
-			return f;
-		}
+		public static Sprite Sprite(string name){ return Named<Sprite>(name); }
+		public static Sprite[] Sprites(string prefix, int count){ return Named<Sprite>(prefix, count); }
+		public static AudioClip Clip(string name){ return Named<AudioClip>(name); }
+		public static AudioClip[] Clips(string prefix, int count){ return Named<AudioClip>(prefix, count); }
+		public static Font Font(string name){ return Named<Font>(name); }
+		public static Material[] Materials(string prefix, int count){ return Named<Material>(prefix, count); }
 	}
 }

@@ -36,7 +36,7 @@ namespace Example {
 			touch.AddComponent<TouchManager>().lineRenderer = Line();
 			SceneKit.Obj("TapManager").AddComponent<TapManager>();
 			LineRenderer dummy = SceneKit.Obj("LineDummy").AddComponent<LineRenderer>();
-			dummy.gameObject.AddComponent<LineDummy>().lineColors = Materials("line", 7);
+			dummy.gameObject.AddComponent<LineDummy>().lineColors = SceneKit.Materials("line", 7);
 			Ground();
 			// One speed-up strip near the top of each floor, clear of the bombs' rows (whose blasts probe
 			// one unit around each block for any box).
@@ -261,7 +261,7 @@ namespace Example {
 			GameObject line = EngineHost.NewPrefab("InitialLine");
 			line.AddComponent<LineRenderer>();
 			line.AddComponent<BoxCollider2D>().isTrigger = true;
-			line.AddComponent<InitialLine>().lineColors = Materials("line", 7);
+			line.AddComponent<InitialLine>().lineColors = SceneKit.Materials("line", 7);
 			mc.initialLine = line;
 			// The walls and the cleanup area below the screen go with the camera.
 			foreach(string n in new[] { "WallLeft", "WallRight" }){
@@ -280,7 +280,7 @@ namespace Example {
 			GameObject line = EngineHost.NewPrefab("Line");
 			line.AddComponent<LineRenderer>();
 			line.AddComponent<BoxCollider2D>().isTrigger = true;
-			line.AddComponent<Line>().lineColors = Materials("line", 7);
+			line.AddComponent<Line>().lineColors = SceneKit.Materials("line", 7);
 			return line;
 		}
 
@@ -446,15 +446,6 @@ namespace Example {
 			T t = go.AddComponent<T>();
 			SceneKit.Wire(go, t, "OnClick");
 			return t;
-		}
-
-		static Material[] Materials(string prefix, int count){
-			Material[] a = new Material[count];
-			for(int i = 0; i < count; i++){
-				a[i] = new Material();
-				a[i].name = prefix + i;
-			}
-			return a;
 		}
 	}
 }
