@@ -341,7 +341,8 @@ namespace Example {
 		/// <summary>
 		/// count block layouts, each a prefab holding five lines (left to right) of blocks (top to bottom)
 		/// below its origin: normal blocks with two of kinds (in turn) and one of older; a layout with a
-		/// surround bomb uses the wide grid, where the bombs of the narrow grid are left out.
+		/// surround bomb uses the wide grid, where the bombs of the narrow grid are left out. One or two
+		/// lines of each layout are shorter than the rest.
 		/// </summary>
 		static GameObject[] Layouts(string kinds, string older, int count, bool tutorial){
 			GameObject[] layouts = new GameObject[count];
@@ -354,20 +355,28 @@ namespace Example {
 				}
 				string s = new string(cells);
 				bool wide = s.Contains("S");
+				// Lines differ in length: some keep only their top block.
+				int[] length = { 4, 4, 4, 4, 4 };
 				if(wide){
-					// Surround bombs never side by side (each would set the other off without end).
+					// Two surround bombs side by side on the third row, between two one-block lanes.
 					s = s.Replace('S', 'N');
 					foreach(char b in "HVBC") s = s.Replace(b, 'N');
 					cells = s.ToCharArray();
-					cells[6] = cells[8] = 'S';
+					cells[11] = cells[12] = 'S';
 					s = new string(cells);
+					length[0] = length[3] = 1;
+				}else{
+					// The first line of normal blocks alone (at most three lines hold another kind).
+					int j = 0;
+					while(s[5 + j] != 'N' || s[10 + j] != 'N' || s[15 + j] != 'N') j++;
+					length[j] = 1;
 				}
 				GameObject root = EngineHost.NewPrefab("Obstacles" + k);
 				root.AddComponent<DestroyObject>();
 				for(int j = 0; j < 5; j++){
 					float x = wide ? -44 + 22 * j : -36 + 18 * j;
 					GameObject line = SceneKit.Obj("Line" + j, root, x, 0);
-					for(int r = 0; r < 4; r++)
+					for(int r = 0; r < length[j]; r++)
 						Block(SceneKit.Obj("Block", line), s[5 * r + j], x, wide ? -11 * r : -9 * r, wide ? 20 : 16, wide ? 10 : 8);
 				}
 				layouts[k] = root;

@@ -101,8 +101,8 @@ public class BackGroundLinerManager : MonoBehaviour {
                 posYUL = 2.25f + 2.25f * Random.Range(0, 28);
                 startX = Random.Range(59, 172);
                 while (posYUL == posYUR ||
-                    (startX - rightVerticalLiner.transform.position.x == posYUL - leftVerticalLiner.transform.position.y ||
-                    rightVerticalLiner.transform.position.x - startX == posYUL - rightVerticalLiner.transform.position.y))
+                    (startX - leftVerticalLiner.transform.position.x == posYUL - leftVerticalLiner.transform.position.y ||
+                    startX - rightVerticalLiner.transform.position.x == posYUL - rightVerticalLiner.transform.position.y))
                 {
                     posYUL = 2.25f + 2.25f * Random.Range(0, 28);
                     startX = Random.Range(59, 172);

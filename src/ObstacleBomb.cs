@@ -33,9 +33,9 @@ public class ObstacleBomb : MonoBehaviour {
     // The block sits two levels below the manager: manager, then line, then block, so this depends
     // on that exact hierarchy.
     obstacleManager = this.gameObject.transform.parent.parent.gameObject;
-    // The x position is truncated to int and matched against the five line positions spaced 18
-    // apart; any other x leaves lineIndex at 0.
-    switch((int)(obstaclePosition.x)) { //声がぴったり-18とかになんなくて90度誤差がおこる… のでswitch文
+    // The x position is rounded to the nearest whole unit and matched against the five line
+    // positions spaced 18 apart; any other x leaves lineIndex at 0.
+    switch(Mathf.RoundToInt(obstaclePosition.x)) { //声がぴったり-18とかになんなくて90度誤差がおこる… のでswitch文
       case -36: //lineIndexを取得
         lineIndex = 0;
       break;
@@ -56,7 +56,7 @@ public class ObstacleBomb : MonoBehaviour {
       break;
     }
     //bombIndexを取得
-    int diffY = (int)(obstaclePosition.y) - (int)(obstacleManager.transform.position.y);
+    int diffY = Mathf.RoundToInt(obstaclePosition.y - obstacleManager.transform.position.y);
     // Rows are 9 units apart going downward, so a block 27 below the manager gives bombIndex 3.
     bombIndex = diffY/(-9);
     // The manager's children are the five lines in order, and each line's children are its blocks
@@ -95,9 +95,10 @@ public class ObstacleBomb : MonoBehaviour {
         }
 
         // Colliders along the row are turned off at once so the player cannot land on blocks still
-        // waiting for their wave. This assumes every line holds at least bombIndex+1 blocks.
+        // waiting for their wave. A line with no block at this height is skipped.
         for(int i=0;i<5;i++){
           GameObject line = obstacleManager.transform.GetChild(i).gameObject;
+          if(line.transform.childCount <= bombIndex) continue;
           GameObject targetObstacle = line.transform.GetChild(bombIndex).gameObject;
           targetObstacle.GetComponent<BoxCollider2D>().enabled = false;
         }
@@ -138,6 +139,7 @@ public class ObstacleBomb : MonoBehaviour {
 
         for(int i=0;i<5;i++){
           GameObject line = obstacleManager.transform.GetChild(i).gameObject;
+          if(line.transform.childCount <= bombIndex) continue;
           GameObject targetObstacle = line.transform.GetChild(bombIndex).gameObject;
           targetObstacle.GetComponent<BoxCollider2D>().enabled = false;
         }
@@ -179,27 +181,27 @@ public class ObstacleBomb : MonoBehaviour {
         if(bombHit4 && bombHit4.collider.gameObject.transform.position != this.transform.position) {
           bombHit4.collider.gameObject.SendMessage("ReleaseMethod"); //あたり判定なくす
         }
-        // Up to four steps along each diagonal. Child indices are checked against this line's
-        // block count, bombCount, and not against the count of the line being reached.
+        // Up to four steps along each diagonal. Child indices are checked against the block count
+        // of the line being reached.
         for(int i=1;i<5;i++) {
           if(lineIndex-(i) >= 0) {
             GameObject line = obstacleManager.transform.GetChild(lineIndex-(i)).gameObject;
-            if(bombIndex-(i) >= 0) {
+            if(bombIndex-(i) >= 0 && bombIndex-(i) < line.transform.childCount) {
               GameObject targetObstacle = line.transform.GetChild(bombIndex-(i)).gameObject;
               targetObstacle.GetComponent<BoxCollider2D>().enabled = false;
             }
-            if(bombIndex+(i) < bombCount) {
+            if(bombIndex+(i) < line.transform.childCount) {
               GameObject targetObstacle = line.transform.GetChild(bombIndex+(i)).gameObject;
               targetObstacle.GetComponent<BoxCollider2D>().enabled = false;
             }
           }
           if(lineIndex+(i) < 5) {
             GameObject line = obstacleManager.transform.GetChild(lineIndex+(i)).gameObject;
-            if(bombIndex-(i) >= 0) {
+            if(bombIndex-(i) >= 0 && bombIndex-(i) < line.transform.childCount) {
               GameObject targetObstacle = line.transform.GetChild(bombIndex-(i)).gameObject;
               targetObstacle.GetComponent<BoxCollider2D>().enabled = false;
             }
-            if(bombIndex+(i) < bombCount) {
+            if(bombIndex+(i) < line.transform.childCount) {
               GameObject targetObstacle = line.transform.GetChild(bombIndex+(i)).gameObject;
               targetObstacle.GetComponent<BoxCollider2D>().enabled = false;
             }
@@ -300,7 +302,7 @@ public class ObstacleBomb : MonoBehaviour {
 
       // Both diagonal sides share the same row cursors, so the upper and lower diagonals stay
       // symmetric.
-      if(higherBombIndex >= 0) { //爆発より上に障害物が存在するなら
+      if(higherBombIndex >= 0 && higherBombIndex < lowerColumn) { //爆発より上に障害物が存在するなら
         GameObject targetObstacle = line.transform.GetChild(higherBombIndex).gameObject;
         if(targetObstacle.activeSelf) { //見えてる障害物なら
           DestroyTargetObstacle(targetObstacle);
@@ -334,7 +336,7 @@ public class ObstacleBomb : MonoBehaviour {
       GameObject line = obstacleManager.transform.GetChild(higherLineIndex).gameObject;
       int lowerColumn = line.transform.childCount; //列の数
 
-      if(higherBombIndex >= 0) { //爆発より上に障害物が存在するなら
+      if(higherBombIndex >= 0 && higherBombIndex < lowerColumn) { //爆発より上に障害物が存在するなら
         GameObject targetObstacle = line.transform.GetChild(higherBombIndex).gameObject;
         if(targetObstacle.activeSelf) { //見えてる障害物なら
           DestroyTargetObstacle(targetObstacle);

@@ -1,5 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections;
+using System.IO;
 using Localization;
 
 public class Share : MonoBehaviour {
@@ -13,8 +15,9 @@ public class Share : MonoBehaviour {
 
 public void OnClick () {
 		SoundManager.Instance.PlaySE(10);
-		// The capture is written asynchronously under persistentDataPath, and sharing starts right
-		// away.
+		// The capture is written asynchronously under persistentDataPath, so the last one is removed
+		// first and sharing waits for the new file.
+		File.Delete(imagePath);
 		Application.CaptureScreenshot("image.png");
 		string message;
 		string name = stageName.GetComponent<Text>().text;
@@ -53,6 +56,13 @@ public void OnClick () {
 			+ costume + "\n"
 			+ "#BRICKCRASH!!";
 		
+		StartCoroutine(ShareWhenCaptured(message));
+	}
+
+	IEnumerator ShareWhenCaptured(string message) {
+		while (!File.Exists(imagePath)) {
+			yield return null;
+		}
 		SocialConnector.Share(message, string.Empty, imagePath);
 	}
 

@@ -111,11 +111,8 @@ public class SpeedUpArea : MonoBehaviour {
 		if (exitJudge) 
 			return;
 		
-		// Set before the tag check, so the first body of any kind that exits disables all later
-		// handling.
-		exitJudge = true;
-		
 		if (c.gameObject.tag == "Player") {
+			exitJudge = true;
 			floorGUI = GameObject.Find("Canvas").GetComponent<CanvasManager>().GetFloorGUI();
 			iTween.ShakeRotation(floorGUI, table);
 			

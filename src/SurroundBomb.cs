@@ -33,6 +33,9 @@ public class SurroundBomb : MonoBehaviour {
     //爆発エフェクト用のプール
     private GameObjectPool pool;
 
+    // Set on the first explosion, so the neighbouring bombs it sets off cannot set it off again.
+    private bool exploded;
+
     // Use this for initialization
     void Start () {
 
@@ -45,10 +48,10 @@ public class SurroundBomb : MonoBehaviour {
         obstacleManager = gameObject.transform.parent.parent.gameObject;
 
         //x座標からlineIndexを特定する
-        switch ((int)thisObjectPos.x)
+        switch (Mathf.RoundToInt(thisObjectPos.x))
         {
-            // Lanes sit 22 units apart at x = -44..44; the cast truncates, so positions must be
-            // exact integers to match a case.
+            // Lanes sit 22 units apart at x = -44..44; x is rounded to the nearest whole unit to
+            // match a case.
             case -44:
                 lineIndex = 0;
                 break;
@@ -78,7 +81,7 @@ public class SurroundBomb : MonoBehaviour {
         //obstacleManagerからの相対Y座標
         float thisPosRelativePosY = thisObjectPos.y - obstacleManager.transform.position.y;
         //-11で割って行インデックスにする
-        bombIndex = (int)thisPosRelativePosY / -11;
+        bombIndex = Mathf.RoundToInt(thisPosRelativePosY) / -11;
 
         //爆弾が存在するラインを取得
         bombExistLine = obstacleManager.transform.GetChild(lineIndex).gameObject;
@@ -105,6 +108,8 @@ public class SurroundBomb : MonoBehaviour {
 	}
 
 	void Explode(){
+        if (exploded) return;
+        exploded = true;
         ExplodeSurround();
     }
 
@@ -143,7 +148,7 @@ public class SurroundBomb : MonoBehaviour {
                     DestroyTargetObstacle(targetObstacle);
                 }
             }
-            if (verticalHighObstacleIndex >= 0)
+            if (verticalHighObstacleIndex >= 0 && verticalHighObstacleIndex < lowerLine.transform.childCount)
             {
                 targetObstacle = lowerLine.transform.GetChild(verticalHighObstacleIndex).gameObject;
                 if (targetObstacle.activeSelf)
@@ -172,7 +177,7 @@ public class SurroundBomb : MonoBehaviour {
                     DestroyTargetObstacle(targetObstacle);
                 }
             }
-            if (verticalHighObstacleIndex >= 0)
+            if (verticalHighObstacleIndex >= 0 && verticalHighObstacleIndex < higherLine.transform.childCount)
             {
                 targetObstacle = higherLine.transform.GetChild(verticalHighObstacleIndex).gameObject;
                 if (targetObstacle.activeSelf)

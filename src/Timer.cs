@@ -137,6 +137,12 @@ public class Timer : MonoBehaviour {
     {
         // Only whole seconds count; a negative value adds time, capped at 100 by the check below.
         num -= (int)deductVal;
+        // A deduction past zero leaves no time, so the next Update times out.
+        if (num < 0f)
+        {
+            num = 0f;
+            sendNum = 0f;
+        }
         // 最大値の判定
         if (num > 100f)
         {

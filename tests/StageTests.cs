@@ -98,7 +98,8 @@ namespace Tests {
 			Host h = Host.Run(Host.OpenAll + Host.Enter("2-1", Area2) + "hit Player Obstacles0(Clone)/Line4/BlockNormal\nshow Player\nshow EffectNormal(Clone)\nwait 0.6\nshow EffectNormal(Clone)\n"
 				+ "hit Player BlockLimit3\nshow BlockLimit3\nhit Player BlockLimit3\nshow BlockLimit3\nhit Player BlockLimit3\nshow BlockLimit3\nshow EffectLimit(Clone)\n"
 				+ "hit Player BlockBomb\nwait 0.5\nshow Obstacles0(Clone)/Line1/BlockNormal\nshow Obstacles0(Clone)/Line0/BlockNormal\nshow BlockLimit2\n"
-				+ "move Player 0 500\nwait 0.1\nmove Player 36 680\nhit Player BlockNot\nshow Player\n");
+				+ "move Player 0 500\nwait 0.1\nhit Player BlockHorizontalBomb\nwait 0.3\nmove Player 36 680\nhit Player BlockNot\nshow Player\n");
+			// The bombs' rows run past the one-block line of their layouts (the host fails a run that logs an error).
 			string[] limit = Shows(h, "BlockLimit3");
 			Assert.Contains("velocity=(0.0, -50.0)", Shows(h, "Player")[0]);
 			Assert.Contains("active=True pos=36,257", Shows(h, "EffectNormal(Clone)")[0]);
@@ -107,7 +108,7 @@ namespace Tests {
 			Assert.Contains("active=True pos=18,266 sprite=limit1", limit[1]);
 			Assert.Contains("active=False", limit[2]);
 			Assert.Contains("pos=18,266", h.Show("EffectLimit(Clone)"));
-			Assert.Equal(new[] { "play SE5", "play SE15", "play SE16", "play SE7", "play SE1", "play SE8" }, h.Lines.SkipWhile(l => l != "play Voice3").Where(l => l.StartsWith("play SE")));
+			Assert.Equal(new[] { "play SE5", "play SE15", "play SE16", "play SE7", "play SE1", "play SE1", "play SE8" }, h.Lines.SkipWhile(l => l != "play Voice3").Where(l => l.StartsWith("play SE")));
 			Assert.Contains("active=False pos=-18,284", Shows(h, "BlockNormal")[0]);
 			Assert.Contains("active=True pos=-36,284", Shows(h, "BlockNormal")[1]);
 			Assert.Contains("active=True", h.Show("BlockLimit2"));
@@ -117,7 +118,11 @@ namespace Tests {
 		[Fact]
 		public void TimeBlocksTakeAndGiveTenSeconds(){
 			Host h = Host.Run(Host.OpenAll + Host.Enter("4-1", Area4) + Time + "hit Player BlockDeductTime\n" + Time + "hit Player BlockIncrementTime\n" + Time);
+			Host late = Host.Run(Host.OpenAll + Host.Enter("4-1", Area4, 93) + "hit Player BlockDeductTime\nwait 1\nshow TimerNum0\nshow GameOverModal\n");
 			Assert.Equal(new[] { "96.9", "86.9", "96.8" }, Times(h));
+			// Ten seconds off the last seven end the time.
+			Assert.Contains("image=num0", late.Show("TimerNum0"));
+			Assert.Contains("active=True", late.Show("GameOverModal"));
 		}
 
 		[Fact]
@@ -211,8 +216,9 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void ASecondSpeedUpEntryIsIgnored(){
-			Host h = Host.Run(Host.Enter("1-1") + "move Player 0 20\ntouch Player SpeedUpArea\ntouch Player SpeedUpArea\nleave Player SpeedUpArea\ntouch Player SpeedUpArea\nwait 1.1\nshow Floor\nshow Player\n");
+		public void OnlyTheBunnysFirstSpeedUpEntryCounts(){
+			Host h = Host.Run(Host.Enter("1-1") + "down TouchManager 100 500\nup TouchManager 540 500\ntouch Line(Clone) SpeedUpArea\nleave Line(Clone) SpeedUpArea\n"
+				+ "move Player 0 20\ntouch Player SpeedUpArea\ntouch Player SpeedUpArea\nleave Player SpeedUpArea\ntouch Player SpeedUpArea\nwait 1.1\nshow Floor\nshow Player\n");
 			Assert.Single(h.Lines, "play SE9");
 			Assert.Contains("image=floor1", h.Show("Floor"));
 			Assert.Contains("pos=0,150", h.Show("Player"));
@@ -268,19 +274,21 @@ namespace Tests {
 		public void BombBlastsReachOnlyTheirDiagonalsOrNeighbours(){
 			Host h = Host.Run(Host.OpenAll + Host.Enter("2-1", Area2) + "move Player 0 100\nwait 0.1\nhit Player BlockCrossBomb\nwait 0.6\n"
 				+ "show Obstacles1(Clone)/Line3/BlockNormal\nshow Obstacles1(Clone)/Line3/BlockLimit3\nshow Obstacles1(Clone)/Line0/BlockNormal\nshow Obstacles1(Clone)/Line4/BlockNormal\n"
-				+ Host.Enter("6-1", Area6) + "hit Player BlockSurroundBomb\nshow Line0/BlockNormal\nshow Line1/BlockNormal\nshow Line2/BlockNormal\nshow BlockSurroundBomb\nshow Line4/BlockNormal\nshow BlockLimit2\n");
+				+ Host.Enter("6-1", Area6) + "hit Player BlockSurroundBomb\nshow Line0/BlockNormal\nshow Line1/BlockNormal\nshow Line2/BlockNormal\nshow Line3/BlockNormal\n"
+				+ "show Line1/BlockSurroundBomb\nshow Line2/BlockSurroundBomb\n");
 			// The cross bomb (third row, second line) breaks the first row's block of the fourth line, not the second row's.
 			Assert.Contains("active=True pos=18,466", Shows(h, "BlockNormal")[0]);
 			Assert.Contains("active=True pos=18,475", h.Show("BlockLimit3"));
 			Assert.Contains("active=True pos=-36,484", Shows(h, "BlockNormal")[1]);
 			Assert.Contains("active=True pos=36,484", Shows(h, "BlockNormal")[2]);
-			// The surround bomb (second row, second line) breaks the three rows above the last in the first three lines only.
-			Assert.Contains("active=False", Shows(h, "BlockNormal")[3]);
-			Assert.Contains("active=True pos=-22,251", Shows(h, "BlockNormal")[4]);
-			Assert.Contains("active=True pos=0,251", Shows(h, "BlockNormal")[5]);
-			Assert.Contains("active=True pos=22,273", h.Show("BlockSurroundBomb"));
-			Assert.Contains("active=True pos=44,284", Shows(h, "BlockNormal")[6]);
-			Assert.Contains("active=True pos=-44,251", h.Show("BlockLimit2"));
+			// Two surround bombs side by side (third row, second and third lines) set each other off once: both go with the
+			// blocks above and below them (six breaks), and the one-block lines beside them keep their block.
+			Assert.Equal(6, h.Lines.Skip(h.Index("scene Stage6-1")).Count(l => l == "play SE5"));
+			Assert.Contains("active=True pos=-44,284", Shows(h, "BlockNormal")[3]);
+			Assert.Contains("active=True pos=-22,284", Shows(h, "BlockNormal")[4]);
+			Assert.Contains("active=True pos=0,284", Shows(h, "BlockNormal")[5]);
+			Assert.Contains("active=True pos=22,284", Shows(h, "BlockNormal")[6]);
+			Assert.Equal(new[] { "active=False pos=-22,262", "active=False pos=0,262" }, Shows(h, "BlockSurroundBomb").Select(l => l.Split(' ')[2] + " " + l.Split(' ')[3]));
 		}
 
 		[Fact]

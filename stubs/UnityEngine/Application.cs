@@ -19,12 +19,18 @@ namespace UnityEngine
 		// Takes effect at the end of the frame.
 		public static void LoadLevel(string name) { EngineHost.levelToLoad = name; }
 
-		// Writes a blank placeholder image (1x1 PNG) under persistentDataPath.
-		public static void CaptureScreenshot(string filename)
+		internal static string capture;
+
+		// Writes a blank placeholder image (1x1 PNG) under persistentDataPath at the end of the frame.
+		public static void CaptureScreenshot(string filename) { capture = filename; }
+
+		internal static void WriteCapture()
 		{
+			if (capture == null) return;
 			Directory.CreateDirectory(persistentDataPath);
-			File.WriteAllBytes(Path.Combine(persistentDataPath, filename),
+			File.WriteAllBytes(Path.Combine(persistentDataPath, capture),
 				Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGNgYGAAAAAEAAH2FzhVAAAAAElFTkSuQmCC"));
+			capture = null;
 		}
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): EngineHost, the host-facing side of the engine: the object list,
-// the frame loop (Start, FixedUpdate, Update, Invoke, coroutines, OnGUI, destroys, level load) and messages.
+// the frame loop (Start, FixedUpdate, Update, Invoke, coroutines, OnGUI, screenshot, destroys, level load) and messages.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -71,6 +71,7 @@ namespace UnityEngine
 				if (p.mb.Doomed || !p.mb.go.activeInHierarchy || !Advance(p)) routines.Remove(p);
 			}
 			Phase("OnGUI");
+			Application.WriteCapture();
 			while (doomed.Count > 0)
 			{
 				Object[] list = doomed.ToArray();
