@@ -55,7 +55,7 @@ public class ObstacleParts : MonoBehaviour {
     }
     Rigidbody2D pr = c.gameObject.GetComponent<Rigidbody2D>();
     if(Player.SPEED_UP) { //幽霊状態なら
-      pr.velocity = new Vector2(0.0f, (float)Player.FEVER_FORCE); //急上昇
+      pr.velocity = new Vector2(0.0f, Player.FEVER_FORCE); //急上昇
       DestroyMethod();
     }
     else if(Player.SLOW_DOWN) { //減速状態なら
@@ -98,7 +98,7 @@ public class ObstacleParts : MonoBehaviour {
       Vector2 playerScale = c.gameObject.GetComponent<SpriteRenderer>().bounds.size;
       if(Player.SPEED_UP) {
         Rigidbody2D pr = c.gameObject.GetComponent<Rigidbody2D>();
-        pr.velocity = new Vector2(0.0f, (float)Player.FEVER_FORCE); //急上昇
+        pr.velocity = new Vector2(0.0f, Player.FEVER_FORCE); //急上昇
         DestroyMethod();
       }
       else if(c.gameObject.transform.position.y >= this.transform.position.y+blockScale.y/2+playerScale.y/3) { //Playerがブロックに重なっていたら

@@ -37,7 +37,7 @@ public class ScoreRanking : SingletonMonoBehaviour<ScoreRanking> {
 			string[] str_array = str.Split(","[0]);
 			ranking = new float[RANKING_NUM];
 			for(int i = 0; i < str_array.Length && i < RANKING_NUM; i ++){
-				ranking[i] = (float)float.Parse(str_array[i]);
+				ranking[i] = float.Parse(str_array[i]);
 			}
 		}else{
 			for (int i = 0; i < ranking.Length; i ++){

@@ -136,7 +136,7 @@ public class Timer : MonoBehaviour {
     private void DeductTimerTime(int deductVal)
     {
         // Only whole seconds count; a negative value adds time, capped at 100 by the check below.
-        num -= (int)deductVal;
+        num -= deductVal;
         // A deduction past zero leaves no time, so the next Update times out.
         if (num < 0f)
         {
