@@ -40,7 +40,7 @@ public class BlockBookCanvas : MonoBehaviour
 				BrickImage.GetComponent<Image>().sprite = blockSprites[imageId];
 				BrickTitle.GetComponent<Text>().text = title;
 				if(Application.systemLanguage == SystemLanguage.Japanese) {
-						BrickTitle.GetComponent<Text>().font = FontManager.Instance.GetComponent<FontManager>().GetJapaneseFont();
+						BrickTitle.GetComponent<Text>().font = FontManager.Instance.GetJapaneseFont();
 				}
 				BrickDesc.GetComponent<Text>().text = desc;
 

@@ -256,8 +256,7 @@ public class CanvasManager : MonoBehaviour {
         //リザルトチェック用
         GlobalManager.CheckClear = true;
 
-        Text scoreText = null;
-        scoreText = timeScore.GetComponent<Text>();
+        Text scoreText = timeScore.GetComponent<Text>();
 
         scoreText.text = resultPoint + "pt";
 

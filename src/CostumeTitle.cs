@@ -13,6 +13,6 @@ public class CostumeTitle : MonoBehaviour {
     void Start () {
         gameObject.GetComponent<Text>().text = LocalizeLanguage.Get("CostumeChange:"+costumeTitleValue);
 
-        if( Application.systemLanguage == SystemLanguage.Japanese)gameObject.GetComponent<Text>().font = FontManager.Instance.GetComponent<FontManager>().GetJapaneseFont();
+        if( Application.systemLanguage == SystemLanguage.Japanese)gameObject.GetComponent<Text>().font = FontManager.Instance.GetJapaneseFont();
     }
 }

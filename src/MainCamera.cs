@@ -38,10 +38,8 @@ public class MainCamera : MonoBehaviour {
 				}
 			}
 			playerCamPos.x = transform.position.x;
-            Vector3 str = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-
             // Vector3.Lerp(開始座標, 終了座標, 割合(%))
-            transform.position = Vector3.Lerp(str, playerCamPos, smoothing * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, playerCamPos, smoothing * Time.deltaTime);
         }
     }
 

@@ -25,7 +25,6 @@ public class ObstacleFever : MonoBehaviour {
         // point on.
         Player.SPEED_UP = true; //プレイヤーの状態をフィーバータイムにする
 
-        playerRigidbody2D = c.gameObject.GetComponent<Rigidbody2D>();
         c.gameObject.SendMessage("SetCurrentFloor",GlobalManager.CurrentFloor); //フィーバー前の位置を記録
         // The velocity is cleared and then set, so only the upward FEVER_FORCE remains.
         playerRigidbody2D.velocity = Vector2.zero; //垂直方向の移動を止める

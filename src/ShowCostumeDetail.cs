@@ -8,7 +8,7 @@ public class ShowCostumeDetail : MonoBehaviour {
 	public Sprite lockSprite;
 	// Use this for initialization
 	void Start () {
-		canvas = GameObject.Find("Canvas").gameObject;
+		canvas = GameObject.Find("Canvas");
 		judge = false;
 		// Costume num unlocks when its ClearCompleted slot is 1, set by SaveRanking.
 		if (ScoreRanking.Instance.GetRanking("ClearCompleted")[num] == 1){
@@ -17,7 +17,7 @@ public class ShowCostumeDetail : MonoBehaviour {
 			judge = true;
 			gameObject.transform.FindChild("CostumeImage").GetComponent<UnityEngine.UI.Image>().sprite = lockSprite;
 			// The lock sprite needs a fixed 271 by 393 size.
-			gameObject.transform.FindChild("CostumeImage").GetComponent<UnityEngine.UI.Image>().GetComponent<RectTransform>().sizeDelta = new Vector2(271, 393);
+			gameObject.transform.FindChild("CostumeImage").GetComponent<RectTransform>().sizeDelta = new Vector2(271, 393);
 		}
 
 	}

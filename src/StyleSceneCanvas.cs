@@ -48,7 +48,7 @@ public class StyleSceneCanvas : MonoBehaviour
 		if(Application.systemLanguage == SystemLanguage.Japanese)
 		{
 			detailTitle.GetComponent<Text>().fontSize = 110;
-			detailTitle.GetComponent<Text>().font = FontManager.Instance.GetComponent<FontManager>().GetJapaneseFont();
+			detailTitle.GetComponent<Text>().font = FontManager.Instance.GetJapaneseFont();
 		}
 	}
 
@@ -67,7 +67,7 @@ public class StyleSceneCanvas : MonoBehaviour
 			detailImage.GetComponent<Image>().sprite = costumeLockSprites[costumeNum - 1];
 			// The locked art uses its own size; the unlocked branch sets 273x527 back, so both
 			// branches must set sizeDelta.
-			detailImage.GetComponent<Image>().GetComponent<RectTransform>().sizeDelta =  new Vector2(416,604);
+			detailImage.GetComponent<RectTransform>().sizeDelta =  new Vector2(416,604);
 			detailTitle.SetActive(false);
 			detailDesc.SetActive(false);
 			lockDetail.SetActive(true);
@@ -75,7 +75,7 @@ public class StyleSceneCanvas : MonoBehaviour
 			SetLockText(costumeName);
 		}else{
 			detailImage.GetComponent<Image>().sprite = costumeSprites[costumeNum - 1];
-			detailImage.GetComponent<Image>().GetComponent<RectTransform>().sizeDelta = new Vector2(273,527);
+			detailImage.GetComponent<RectTransform>().sizeDelta = new Vector2(273,527);
 			detailTitle.SetActive(true);
 			detailDesc.SetActive(true);
 			lockDetail.SetActive(false);
