@@ -7,7 +7,7 @@ public class AreaName : MonoBehaviour {
 	void Start () {
         // LastAreaCount counts from zero, so 0 shows AREA1. Index 6 overrides this with AREAEX.
         string str = "AREA" + (GlobalManager.LastAreaCount + 1);
-		if(GlobalManager.LastAreaIndex == 6){
+		if(GlobalManager.LastAreaIndex == (int)GlobalManager.Area.AREAEX){
 			str = "AREAEX";	
 		}
 		GetComponent<Text>().text = str;

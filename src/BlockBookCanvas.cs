@@ -17,7 +17,7 @@ public class BlockBookCanvas : MonoBehaviour
 		{	
 				FlurryManager.logEvent ("BrickScene");
 
-				SoundManager.Instance.PlayBGM(0);
+				SoundManager.Instance.PlayBGM((int)BGM.START);
 
 				// These child names must match the scene hierarchy exactly; a missing child throws
 				// here.

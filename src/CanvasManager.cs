@@ -363,7 +363,7 @@ public class CanvasManager : MonoBehaviour {
         //解禁の順番が違うとおかしな挙動をするので気を付ける.
         
         //エリアが解放されていなかったとき
-        if (PlayerPrefs.GetInt("LastClearedArea") != 6 && ScoreRanking.Instance.GetRanking("ClearCompleted")[GlobalManager.LastAreaCount+1] == 0)
+        if (PlayerPrefs.GetInt("LastClearedArea") != (int)GlobalManager.Area.AREAEX && ScoreRanking.Instance.GetRanking("ClearCompleted")[GlobalManager.LastAreaCount+1] == 0)
         {
             for (int i = 0 ; i < 5; i++)
             {
@@ -418,7 +418,7 @@ public class CanvasManager : MonoBehaviour {
                 if (GlobalManager.LastStageIndex == PlayerPrefs.GetInt("LastClearedStage"))
                 {
                     // In area 6, the unlock point stops at stage index 2.
-                    if( PlayerPrefs.GetInt("LastClearedArea") == 6 && PlayerPrefs.GetInt("LastClearedStage") == 2)
+                    if( PlayerPrefs.GetInt("LastClearedArea") == (int)GlobalManager.Area.AREAEX && PlayerPrefs.GetInt("LastClearedStage") == 2)
                     {
                         
                     } else
@@ -470,7 +470,7 @@ public class CanvasManager : MonoBehaviour {
 
         if( title == "Stage")
         {
-            if( PlayerPrefs.GetInt("LastClearedArea") == 6)
+            if( PlayerPrefs.GetInt("LastClearedArea") == (int)GlobalManager.Area.AREAEX)
             {
                 if( num2 == "4")
                 {

@@ -18,7 +18,7 @@ public class ClosePopup : MonoBehaviour {
 
     public void OnClick()
     {
-        SoundManager.Instance.PlaySE(11);
+        SoundManager.Instance.PlaySE((int)SE.TUTORIAL_CLOSE);
         detail.SetActive(false);
     }
 }

@@ -8,7 +8,7 @@ public class ContinueBack : MonoBehaviour {
 
     public void OnClick()
     {
-        SoundManager.Instance.PlaySE(11);
+        SoundManager.Instance.PlaySE((int)SE.TUTORIAL_CLOSE);
         MyCanvas.SetActive("ContinueModal",false);
 
         MyCanvas.SetActive("GameOverModal",true);

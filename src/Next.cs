@@ -23,7 +23,7 @@ public class Next : MonoBehaviour {
 			lastStageIndex += 1;
 
 			// Area index 6 is named "EX" instead of a number.
-			if (lastAreaIndex != 6) {
+			if (lastAreaIndex != (int)GlobalManager.Area.AREAEX) {
 				stage = (lastAreaIndex + 1).ToString ();
 				num = (lastStageIndex + 1).ToString ();
 			} else {
@@ -41,7 +41,7 @@ public class Next : MonoBehaviour {
 			lastStageIndex = 0;
 
 			// Leaving an area's extra stage opens the next area at its first stage.
-			if (lastAreaIndex != 6) {
+			if (lastAreaIndex != (int)GlobalManager.Area.AREAEX) {
 				stage = (lastAreaIndex + 1).ToString ();
 				num = (lastStageIndex + 1).ToString ();
 			} else{

@@ -6,7 +6,7 @@ public class Return : MonoBehaviour {
 	public string name2 = "Stop";
 
 	public void OnClick(){
-		SoundManager.Instance.PlaySE(11);
+		SoundManager.Instance.PlaySE((int)SE.TUTORIAL_CLOSE);
 		// Unpauses, then hides the modal and shows the stop button.
 		Time.timeScale = 1f;
 		MyCanvas.SetActive(name,false);

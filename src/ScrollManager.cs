@@ -56,7 +56,7 @@ public class ScrollManager : MonoBehaviour {
 
 		// Area 6 is reachable only after it is cleared, so the last index is Length-1, otherwise
 		// Length-2.
-		if (PlayerPrefs.GetInt("LastClearedArea") == 6){
+		if (PlayerPrefs.GetInt("LastClearedArea") == (int)GlobalManager.Area.AREAEX){
 			stageLength = stages.Length - 1;
 		}else{
 			stageLength = stages.Length - 2;
@@ -94,7 +94,7 @@ public class ScrollManager : MonoBehaviour {
 	
 	void SetHash () {
 		// moveJudge blocks new swipes until it's reset, presumably by the SetMoveJudge message.
-		SoundManager.Instance.PlaySE(21);
+		SoundManager.Instance.PlaySE((int)SE.TUTORIAL_ARROW);
 		moveJudge = true;
 		table.Clear();
 		table.Add("time", 0.2f);

@@ -13,12 +13,12 @@ public class SelectArea : MonoBehaviour, IPointerEnterHandler, IPointerExitHandl
 		// Area 6 is hidden until it is cleared and shown once LastClearedArea reaches 6; other
 		// floors are never hidden here.
 		if (floor > PlayerPrefs.GetInt("LastClearedArea")){
-			if (floor == 6){
+			if (floor == (int)GlobalManager.Area.AREAEX){
 				tower.transform.GetChild(floor).gameObject.SetActive(false);
 				gameObject.SetActive(false);
 			}
 		}else{
-			if (floor == 6 && PlayerPrefs.GetInt("LastClearedArea") == 6){
+			if (floor == (int)GlobalManager.Area.AREAEX && PlayerPrefs.GetInt("LastClearedArea") == (int)GlobalManager.Area.AREAEX){
 				tower.transform.GetChild(floor).gameObject.SetActive(true);
 				gameObject.SetActive(true);
 			}

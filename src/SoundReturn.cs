@@ -13,7 +13,7 @@ public class SoundReturn : MonoBehaviour {
 	/// </summary>
 	public void OnClick(){
 		
-		SoundManager.Instance.PlaySE(11);
+		SoundManager.Instance.PlaySE((int)SE.TUTORIAL_CLOSE);
 		PlayerPrefs.SetFloat("BGM", SoundVolume.BGM);
 		PlayerPrefs.SetFloat("SE", SoundVolume.SE);
 		PlayerPrefs.SetFloat("Voice", SoundVolume.Voice);

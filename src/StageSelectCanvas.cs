@@ -27,7 +27,7 @@ public class StageSelectCanvas : MonoBehaviour {
 	void Start () {
 		FlurryManager.logEvent("StageSelect");
 		SoundManager.Instance.StopLoopSE();
-		SoundManager.Instance.PlayBGM(0);
+		SoundManager.Instance.PlayBGM((int)BGM.START);
 
 		// First launch only: sets defaults so the reads below find values.
 		if(!PlayerPrefs.HasKey("CostumeOpenFlag")){

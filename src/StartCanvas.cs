@@ -12,7 +12,7 @@ public class StartCanvas : MonoBehaviour {
 			FlurryManager.logEvent("_Once_Title");
 
 		}
-		SoundManager.Instance.PlayBGM(0);
+		SoundManager.Instance.PlayBGM((int)BGM.START);
 		// Seeds progress keys with 0 so later reads never depend on missing keys.
 		if(!PlayerPrefs.HasKey("LastClearedStage"))
 		{
