@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One drawn line: follows the pointer from a start point until released or until it reaches length
-/// l, then becomes a bouncing collider that is destroyed when the player touches it.
+/// maxLength, then becomes a bouncing collider that is destroyed when the player touches it.
 /// </summary>
 public class Line : MonoBehaviour {
 
@@ -21,7 +21,7 @@ public class Line : MonoBehaviour {
 	Vector3 hitRot;
 	float angle;
 	int lineIndex = 2;
-	int l;
+	int maxLength;
 	public Material[] lineColors;//描画する線の色
 
     GameObjectPool pool;
@@ -36,10 +36,10 @@ public class Line : MonoBehaviour {
 		lineRenderer.SetColors(Color.white, Color.white);//左下、右上
 
         col = gameObject.GetComponent<BoxCollider2D>();
-        l = 35;
-        // Length cap in world units, e.g. a "length" parameter of 2 gives l = 70; the cast
+        maxLength = 35;
+        // Length cap in world units, e.g. a "length" parameter of 2 gives maxLength = 70; the cast
         // truncates a fractional parameter before multiplying.
-        l *= (int)GlobalManager.GetParameter()["length"];
+        maxLength *= (int)GlobalManager.GetParameter()["length"];
         // PlayerCostume indexes lineColors directly, so the array needs an entry for every costume
         // value stored.
         lineRenderer.material = lineColors[PlayerPrefs.GetInt("PlayerCostume")];
@@ -60,9 +60,9 @@ public class Line : MonoBehaviour {
 		if (!touchEnable) {
 			currentPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			lineRenderer.SetPosition (lineIndex - 1, new Vector3 (currentPos.x, currentPos.y, 0f));//始点_終点
-			// Clamps the drag to radius l around startPos; when the pointer is within reach
+			// Clamps the drag to radius maxLength around startPos; when the pointer is within reach
 			// ClampPos equals currentPos, so inequality means the cap was hit.
-			Vector3 ClampPos = startPos + Vector3.ClampMagnitude (currentPos - startPos, l);
+			Vector3 ClampPos = startPos + Vector3.ClampMagnitude (currentPos - startPos, maxLength);
 
 			if(ClampPos != currentPos){
 

@@ -7,14 +7,14 @@ public class MainCamera : MonoBehaviour {
 	
 	Transform playerTrans;
 	Vector3 playerCamPos;
-	GameObject l;
+	GameObject startingLine;
 	public float smoothing = 20f;
 	// Use this for initialization
 	void Start () {
 		playerTrans = player.GetComponent<Transform> ();
 		// The starting line is created only when the "gameOver" parameter is 2.
 		if (GlobalManager.GetParameter () ["gameOver"] == 2) {
-			l = Instantiate (initialLine) as GameObject;
+			startingLine = Instantiate (initialLine) as GameObject;
 		}
 	}
 	
@@ -32,9 +32,9 @@ public class MainCamera : MonoBehaviour {
 				// the target stays at 0.
 				int n = (int)(playerTrans.position.y-80)/160 + 1;
 				playerCamPos.y = 160 * n;
-				if(l){
+				if(startingLine){
 					// Keeps the starting line 70 units below the camera.
-					l.SendMessage("SetLine", transform.position.y-70f);
+					startingLine.SendMessage("SetLine", transform.position.y-70f);
 				}
 			}
 			playerCamPos.x = transform.position.x;

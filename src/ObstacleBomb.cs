@@ -334,9 +334,9 @@ public class ObstacleBomb : MonoBehaviour {
       //右の障害物を確認
     if(higherLineIndex <= 4) { //爆発より右に列が存在するなら
       GameObject line = obstacleManager.transform.GetChild(higherLineIndex).gameObject;
-      int lowerColumn = line.transform.childCount; //列の数
+      int higherColumn = line.transform.childCount; //列の数
 
-      if(higherBombIndex >= 0 && higherBombIndex < lowerColumn) { //爆発より上に障害物が存在するなら
+      if(higherBombIndex >= 0 && higherBombIndex < higherColumn) { //爆発より上に障害物が存在するなら
         GameObject targetObstacle = line.transform.GetChild(higherBombIndex).gameObject;
         if(targetObstacle.activeSelf) { //見えてる障害物なら
           DestroyTargetObstacle(targetObstacle);
@@ -350,7 +350,7 @@ public class ObstacleBomb : MonoBehaviour {
           bombHitTR.collider.gameObject.SendMessage("ReleaseMethod"); //あたり判定なくす
         }
       }
-      if(lowerBombIndex < lowerColumn) { //爆発より下に障害物が存在するなら
+      if(lowerBombIndex < higherColumn) { //爆発より下に障害物が存在するなら
         GameObject targetObstacle = line.transform.GetChild(lowerBombIndex).gameObject;
         if(targetObstacle.activeSelf) { //見えてる障害物なら
           DestroyTargetObstacle(targetObstacle);

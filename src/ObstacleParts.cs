@@ -9,7 +9,7 @@ public class ObstacleParts : MonoBehaviour {
   public int attribute;
   public int type; //0=使用可　1=使用不可
   GameObjectPool pool;
-  GameObjectPool pool2;
+  GameObjectPool effectPool;
   public bool isBomb = false; //爆発するかどうか
   string particleType;
   string effectType;
@@ -137,9 +137,9 @@ public class ObstacleParts : MonoBehaviour {
   }
 
   private void OutputEffect() {
-    pool2 = GameObjectPool.GetPool(effectType);
-    effect = pool2.GetInstance(this.gameObject.transform.position);
-    effect.SendMessage("InstanceMethod",pool2);
+    effectPool = GameObjectPool.GetPool(effectType);
+    effect = effectPool.GetInstance(this.gameObject.transform.position);
+    effect.SendMessage("InstanceMethod",effectPool);
   }
 
   private void SwitchTypeZero() {

@@ -394,9 +394,9 @@ public class SocialUtility : SingletonMonoBehaviour<SocialUtility> {
 
         public Achievement(){}
 
-        public void SetUp(string _androidKey,string _iOSKey, int _norma, int _type)
+        public void SetUp(string _key,string _localId, int _norma, int _type)
         {
-			key = _androidKey;
+			key = _key;
 			// The first SetUp argument becomes the key. The second is kept only as localId.
 			progress = PlayerPrefs.GetInt (key, 0);
 			norma = _norma;
@@ -415,7 +415,7 @@ public class SocialUtility : SingletonMonoBehaviour<SocialUtility> {
 				unlockedRemote = false;
 			}
 			type = _type;
-            localId = _iOSKey;
+            localId = _localId;
         }
 
         /// <summary>

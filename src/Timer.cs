@@ -33,27 +33,27 @@ public class Timer : MonoBehaviour {
                 num = 30;
             }
 
-			float num_2 = num % 10;
-			nums[0].GetComponent<Image>().sprite = numSprites[(int)num_2];
+			float ones = num % 10;
+			nums[0].GetComponent<Image>().sprite = numSprites[(int)ones];
 
-			float num_1 = num / 10;
+			float tens = num / 10;
 			if (num >= 10){
 				nums[1].SetActive(true);
 				// The tens digit clamps at 9, so 100 shows as 9 in the tens place.
-				if ((int)num_1 > 9){
-					num_1 = 9;
+				if ((int)tens > 9){
+					tens = 9;
 				}
-				nums[1].GetComponent<Image>().sprite = numSprites[(int)num_1];
+				nums[1].GetComponent<Image>().sprite = numSprites[(int)tens];
 			}else{
 				nums[1].SetActive(false);
 			}
 
-			float num_0; 
+			float tenths; 
 			// Rounding to one decimal first stops float error picking the wrong tenths digit: 42.3
 			// gives 423, and 423 % 10 = 3.
-			float sendNum_num0 = float.Parse(num.ToString("f1")) * 10;
-			num_0 = (sendNum_num0 % 100) % 10;
-			nums[2].GetComponent<Image>().sprite = numSprites[(int)num_0];
+			float timeInTenths = float.Parse(num.ToString("f1")) * 10;
+			tenths = (timeInTenths % 100) % 10;
+			nums[2].GetComponent<Image>().sprite = numSprites[(int)tenths];
 		}else{
 			num = initialTime;
 			nums[0].GetComponent<Image>().sprite = numSprites[9];
@@ -111,25 +111,25 @@ public class Timer : MonoBehaviour {
 			SoundManager.Instance.StopLoopSE();
 		}
 
-		float num_2 = num % 10;
-		nums[0].GetComponent<Image>().sprite = numSprites[(int)num_2];
+		float ones = num % 10;
+		nums[0].GetComponent<Image>().sprite = numSprites[(int)ones];
 
-		float num_1 = num / 10;
+		float tens = num / 10;
 		if (num >= 10){
 			nums[1].SetActive(true);
-			if ((int)num_1 > 9){
-				num_1 = 9;
+			if ((int)tens > 9){
+				tens = 9;
 			}
-			nums[1].GetComponent<Image>().sprite = numSprites[(int)num_1];
+			nums[1].GetComponent<Image>().sprite = numSprites[(int)tens];
 		}else{
 			nums[1].SetActive(false);
 		}
 
-		float num_0; 
-		float sendNum_num0 = num * 10;
-		num_0 = (sendNum_num0 % 100) % 10;
+		float tenths; 
+		float timeInTenths = num * 10;
+		tenths = (timeInTenths % 100) % 10;
 		
-		nums[2].GetComponent<Image>().sprite = numSprites[(int)num_0];
+		nums[2].GetComponent<Image>().sprite = numSprites[(int)tenths];
 	}
 
     // タイマーのマイナス

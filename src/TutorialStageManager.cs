@@ -23,49 +23,49 @@ public class TutorialStageManager : MonoBehaviour {
 			return;
 		}
 
-		float num = player.transform.position.y;
+		float y = player.transform.position.y;
 		// Floors are 200 units tall with a 500-unit lookahead: y = 300 gives (800)/200 = 4.
-		int tmp_count = (int)(num + 500)/ 200;
+		int currentStage = (int)(y + 500)/ 200;
 		
-		if (tmp_count > LastGeneratedStage){
+		if (currentStage > LastGeneratedStage){
 			// Builds every floor skipped since the last frame, so a fast climb leaves no gaps.
-			for (int i = LastGeneratedStage; i < tmp_count; ++i){
+			for (int i = LastGeneratedStage; i < currentStage; ++i){
 				Instantiate(Floor,new Vector3(0, i*200, 0),Quaternion.identity);
 				
 				// Every branch calls SetCount, so each new floor moves to the next stage prefab.
-				if (tmp_count == 1)
+				if (currentStage == 1)
 				{
 					SetCount ();
 				}
-				else if (tmp_count == 2)
+				else if (currentStage == 2)
 				{
 					SetCount ();
 				}
-				else if (tmp_count == 3)
+				else if (currentStage == 3)
 				{
 					SetCount ();
 				}
-				else if (tmp_count == 4)
+				else if (currentStage == 4)
 				{
 					SetCount ();
 				}
-				else if (tmp_count == 5)
+				else if (currentStage == 5)
 				{
 					SetCount ();
 				}
-				else if (tmp_count == 6)
+				else if (currentStage == 6)
 				{
 					SetCount ();
 				}
-				else if (tmp_count == 7)
+				else if (currentStage == 7)
 				{
 					SetCount ();
 				}
-				else if (tmp_count == 8)
+				else if (currentStage == 8)
 				{
 					SetCount ();
 				}
-				else if (tmp_count == 9)
+				else if (currentStage == 9)
 				{
 					SetCount ();
 				}
@@ -74,7 +74,7 @@ public class TutorialStageManager : MonoBehaviour {
 				Instantiate(stage,new Vector3(0f, i*200+84, 0),Quaternion.identity);
 			}
 			
-			LastGeneratedStage = tmp_count;
+			LastGeneratedStage = currentStage;
 		}
 	}
 
