@@ -5,7 +5,6 @@ using UnityEngine;
 /// a lower order.
 /// </summary>
 public class SortingLayer : MonoBehaviour {
-	[SerializeField]
 
 	// Use this for initialization
 	void Start () {

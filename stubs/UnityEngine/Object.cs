@@ -127,8 +127,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class SerializeField : Attribute { }
-
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
