@@ -9,7 +9,7 @@ public class SocialShowAchievement : MonoBehaviour {
 	/// in.
 	/// </summary>
 	public void OnClick(){
-		SocialUtility.Instance.ShowAchievemants();
+		SocialUtility.Instance.ShowAchievements();
 		socialModal.SetActive(false);
 	}
 }

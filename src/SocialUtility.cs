@@ -240,7 +240,7 @@ public class SocialUtility : SingletonMonoBehaviour<SocialUtility> {
 	}
 
 	//アチーブメント一覧画面を表示
-	public void ShowAchievemants(){
+	public void ShowAchievements(){
 		if(authenticated == false)
 		{
 			return;
